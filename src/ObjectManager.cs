@@ -1,5 +1,6 @@
 using UnityEngine;
 using Dradenia.Network;
+using RPGNetwork.Pt;
 
 /// <summary>
 /// Client copy of one city's war status. The server sends only changed fields, selected by mask,

@@ -65,9 +65,9 @@ public class PanelIntensifyAnim : MonoBehaviour
     public GameObject set4TopicSixGO;
     public UpgradeInfo set4OldPartner;
     public UpgradeInfo set4NewPartner;
-    public UILabel[] set4PartnerOld = new UILabel[MAX_SKILL_NUM];
-    public UILabel[] set4PartnerNew = new UILabel[MAX_SKILL_NUM];
-    public UILabel[] set4TransformAwakeHeaders = new UILabel[MAX_SKILL_NUM];
+    public UILabel[] set4PartnerOld = new UILabel[MAX_ATTR_NUM];
+    public UILabel[] set4PartnerNew = new UILabel[MAX_ATTR_NUM];
+    public UILabel[] set4TransformAwakeHeaders = new UILabel[MAX_ATTR_NUM];
 
     #region LabelList
 
@@ -157,8 +157,7 @@ public class PanelIntensifyAnim : MonoBehaviour
             }
 
             // Start writes indices 0..5 here, and SetupTransformAwakeSet writes
-            // set4PartnerOld/New[5]. The arrays assigned in the Inspector therefore need six
-            // entries.
+            // set4PartnerOld/New[5], so these arrays hold MAX_ATTR_NUM (six) entries.
             set4TransformAwakeHeaders[i].text = text;
         }
 	}

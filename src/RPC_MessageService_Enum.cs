@@ -19,5 +19,13 @@ public enum RPC_MessageService_Enum : ushort
   RPC_MessageService_CB_ReciveMessage = 2770, // 0x00000AD2
   RPC_MessageService_CB_Logout = 2781, // 0x00000ADD
   RPC_MessageService_BuyIAPItem = 2183, // 0x00000887
+  RPC_MessageService_CL_RegisterAccount = RPC_MessageService_RegisterAccount,
+  RPC_MessageService_CL_AccountLoginReq = RPC_MessageService_StartLogin,
+  RPC_MessageService_CL_Reconnect = RPC_MessageService_Reconnect,
+  RPC_MessageService_CL_BuyIAP = RPC_MessageService_BuyIAPItem,
+  RPC_MessageService_CL_PlayerHeartBeat = 2001,
+  RPC_MessageService_CL_Logout = 2002,
+  RPC_MessageService_CL_BroadCastMessage = 2003,
+  RPC_MessageService_CB_BroadCastMessage = 2004,
   RPC_MessageService_ENUM_ED = 2999, // 0x00000BB7
 }

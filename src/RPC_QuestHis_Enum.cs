@@ -9,3 +9,11 @@ public enum RPC_QuestHis_Enum : ushort
   RPC_QuestHis_REQ_STATE = 20546, // 0x00005042
   RPC_QuestHis_ENUM_ED = 20599, // 0x00005077
 }
+
+/// <summary>
+/// Requests the client sends to the quest history object.
+/// </summary>
+public enum RPC_QuestHis_Remote_Enum : ushort
+{
+  RPC_Con_ForceUpdate = 20501,
+}

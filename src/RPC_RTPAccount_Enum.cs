@@ -11,3 +11,11 @@ public enum RPC_RTPAccount_Enum : ushort
   RPC_RTPAccount_CB_AddValueResult = 20073, // 0x00004E69
   RPC_RTPAccount_ENUM_ED = 20099, // 0x00004E83
 }
+
+/// <summary>
+/// Requests the client sends to the account object.
+/// </summary>
+public enum RPC_RTPAccount_Remote_Enum : ushort
+{
+  RPC_TPAccount_AddValueResult = 20001,
+}

@@ -9,3 +9,11 @@ public enum RPC_RTPCardListReward_Enum : ushort
   RPC_RTPCardListReward_REQ_STATE = 20980, // 0x000051F4
   RPC_RTPCardListReward_ENUM_ED = 20999, // 0x00005207
 }
+
+/// <summary>
+/// Requests the client sends to the card-list reward object.
+/// </summary>
+public enum RPC_RTPCardListReward_Remote_Enum : ushort
+{
+  RPC_RTPCardListReward_REQ_UpdateCount = 20901,
+}

@@ -1,3 +1,5 @@
+using RPGNetwork.Pt;
+
 /// <summary>
 /// Client-side copy of one copper-shop entry. All fields belong to the single Info group and are
 /// replaced together on each update.

@@ -1,3 +1,5 @@
+using RPGNetwork.Pt;
+
 /// <summary>
 /// Client-side copy of one city-war battle record. Unlike the shop objects, every field is its own
 /// group, so an update may change any subset of them.

@@ -14,6 +14,7 @@ namespace RPGNetwork.Pt
         RPC_RTPCountryWarCityStatus_ENUM_ST = 22000,
         RPC_RTPCountryWarCityStatus_UP_STATE = 22009,
         RPC_RTPCountryWarCityStatus_REQ_STATE = 22035,
+        RPC_RTPCountryWarCityStatus_DOWN_STATE = 22001,
         RPC_RTPCountryWarCityStatus_ENUM_ED = 22099,
     };
     #endregion // Enum.

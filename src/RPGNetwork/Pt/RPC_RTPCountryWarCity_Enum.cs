@@ -14,6 +14,7 @@ namespace RPGNetwork.Pt
         RPC_RTPCountryWarCity_ENUM_ST = 22200,
         RPC_RTPCountryWarCity_UP_STATE = 22236,
         RPC_RTPCountryWarCity_REQ_STATE = 22217,
+        RPC_RTPCountryWarCity_DOWN_STATE = 22201,
         RPC_RTPCountryWarCity_ENUM_ED = 22299,
     };
     #endregion // Enum.

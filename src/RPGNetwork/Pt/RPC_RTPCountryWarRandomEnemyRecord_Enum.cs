@@ -14,6 +14,7 @@ namespace RPGNetwork.Pt
         RPC_RTPCountryWarRandomEnemyRecord_ENUM_ST = 22500,
         RPC_RTPCountryWarRandomEnemyRecord_UP_STATE = 22572,
         RPC_RTPCountryWarRandomEnemyRecord_REQ_STATE = 22582,
+        RPC_RTPCountryWarRandomEnemyRecord_DOWN_STATE = 22501,
         RPC_RTPCountryWarRandomEnemyRecord_ENUM_ED = 22599,
     };
     #endregion // Enum.

@@ -15,6 +15,7 @@ namespace RPGNetwork.Pt
         RPC_RTPCountryWarRandomEnemy_ENUM_ST = 22400,
         RPC_RTPCountryWarRandomEnemy_UP_STATE = 22489,
         RPC_RTPCountryWarRandomEnemy_REQ_STATE = 22484,
+        RPC_RTPCountryWarRandomEnemy_DOWN_STATE = 22401,
         RPC_RTPCountryWarRandomEnemy_ENUM_ED = 22499,
     };
     #endregion // Enum.

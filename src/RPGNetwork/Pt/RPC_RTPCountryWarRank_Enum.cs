@@ -14,6 +14,7 @@ namespace RPGNetwork.Pt
         RPC_RTPCountryWarRank_ENUM_ST = 31400,
         RPC_RTPCountryWarRank_UP_STATE = 31503,
         RPC_RTPCountryWarRank_REQ_STATE = 31406,
+        RPC_RTPCountryWarRank_DOWN_STATE = 31401,
         RPC_RTPCountryWarRank_ENUM_ED = 31599,
     };
     #endregion // Enum.

@@ -15,6 +15,7 @@ namespace RPGNetwork.Pt
         RPC_RTPCountryWarReserveAndSupply_ENUM_ST = 22100,
         RPC_RTPCountryWarReserveAndSupply_UP_STATE = 22165,
         RPC_RTPCountryWarReserveAndSupply_REQ_STATE = 22139,
+        RPC_RTPCountryWarReserveAndSupply_DOWN_STATE = 22101,
         RPC_RTPCountryWarReserveAndSupply_ENUM_ED = 22199,
     };
     #endregion // Enum.

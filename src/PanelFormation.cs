@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Dradenia.Network;
+
+public class PanelFormation : MonoBehaviour
+{
+	public void CB_SetAsMainTeam()
+	{
+		throw new System.NotImplementedException();
+	}
+}

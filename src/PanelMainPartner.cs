@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Dradenia.Network;
+
+public class PanelMainPartner : MonoBehaviour
+{
+	public void RefreshMenu()
+	{
+		throw new System.NotImplementedException();
+	}
+}

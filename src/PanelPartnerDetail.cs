@@ -1,0 +1,9 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Dradenia.Network;
+
+public class PanelPartnerDetail : MonoBehaviour
+{
+	public PanelStrengthInfo panelStrengthInfo;
+}

@@ -1,0 +1,8 @@
+// The project's own namespaces that RPGNetwork/null.cs names in its using lines. Their contents
+// live in the global namespace in this client, so they hold nothing yet.
+namespace RPG { }
+namespace Partner { }
+namespace Item { }
+namespace PationCountryWar { }
+namespace MyPlayer { }
+namespace Dradenia.Utils { }

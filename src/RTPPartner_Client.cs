@@ -1,0 +1,104 @@
+using Dradenia.Network;
+
+/// <summary>
+/// Client mirror of one partner card the player owns: its UID, the partner id that names its row in
+/// the partner table, and its level. UP_STATE refreshes the flagged groups.
+/// </summary>
+public abstract class RTPPartner_Client : NetObject
+{
+
+    public RTPPartner_Client()
+    {
+        classId = (ushort)RPC_RTPPartner_Enum.RTPPartner_CLASSID;
+    }
+    /// <summary>
+    /// Setters change only this local copy and send nothing. The next UP_STATE carrying the same
+    /// group overwrites the value.
+    /// </summary>
+    public uint UID
+    {
+        get { return attribute.UID; }
+        set { attribute.UID = value; }
+    }
+    public uint partner_id
+    {
+        get { return attribute.partner_id; }
+        set { attribute.partner_id = value; }
+    }
+    public ushort LV
+    {
+        get { return attribute.LV; }
+        set { attribute.LV = value; }
+    }
+
+    private _fields attribute;
+
+    /// <summary>
+    /// Registers the one RPC id this class handles in the shared map. Always returns 0.
+    /// </summary>
+    public static int _AddRpcEnum()
+    {
+        // The real code for this id is not known, so it is registered as 0.
+        Main.gGlobal.gSecretMap[(ushort)RPC_RTPPartner_Enum.RPC_RTPPartner_UP_STATE] = 0;
+        return 0;
+    }
+
+
+    private enum UpdateMask : ushort
+    {
+        idMask = 1,
+        infoMask = 2,
+        LVMask = 3,
+    }
+    /// <summary>
+    /// ReadMask must run before UpdateAttribute, which decides what to read from m_updateMask. Any
+    /// other RPC id is ignored and its payload left unread.
+    /// </summary>
+    public override void Process(ushort rpcID, PacketBuff packetBuff)
+    {
+        switch ((RPC_RTPPartner_Enum)rpcID)
+        {
+            case RPC_RTPPartner_Enum.RPC_RTPPartner_UP_STATE:
+                ReadMask(packetBuff);
+                UpdateAttribute(packetBuff);
+                break;
+            default:
+                break;
+        }
+    }
+
+    public virtual void OnUpdateId(uint UID) {}
+    public virtual void OnUpdateInfo(uint partner_id) {}
+    public virtual void OnUpdateLV(ushort LV) {}
+
+    /// <summary>
+    /// The packet carries no field tags, so groups are read in this fixed order. Reordering or
+    /// skipping a Read shifts every later field.
+    /// </summary>
+    public override void UpdateAttribute(PacketBuff packetBuff )
+    {
+        if( m_updateMask.IsUpdated( (ushort)UpdateMask.idMask ) )
+        {
+            packetBuff.Read(ref attribute.UID);
+            OnUpdateId(attribute.UID);
+        }
+        if( m_updateMask.IsUpdated( (ushort)UpdateMask.infoMask ) )
+        {
+            packetBuff.Read(ref attribute.partner_id);
+            OnUpdateInfo(attribute.partner_id);
+        }
+        if( m_updateMask.IsUpdated( (ushort)UpdateMask.LVMask ) )
+        {
+            // ushort, the width of RTPPartnerCSV.Char_MaxLV that the level is compared with.
+            packetBuff.Read(ref attribute.LV);
+            OnUpdateLV(attribute.LV);
+        }
+    }
+
+    struct _fields
+    {
+        public uint UID;
+        public uint partner_id;
+        public ushort LV;
+    }
+}

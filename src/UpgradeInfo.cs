@@ -1,0 +1,6 @@
+/// <summary>
+/// All behaviour comes from UpgradeInfo_Client. This subclass adds nothing.
+/// </summary>
+public class UpgradeInfo : UpgradeInfo_Client
+{
+}
