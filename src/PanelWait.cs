@@ -1,16 +1,31 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using Dradenia.Network;
 
+/// <summary>
+/// The waiting panel shown while a request is out. It hides itself once its seconds are up, in
+/// case no reply hides it first.
+/// </summary>
 public class PanelWait : MonoBehaviour
 {
+	public UILabel labelMessage;
+	private float hideTime;
+
 	public void Show(float seconds, string message)
 	{
-		throw new System.NotImplementedException();
+		hideTime = Time.time + seconds;
+		gameObject.SetActive(true);
+		labelMessage.text = message;
 	}
+
 	public void Hide()
 	{
-		throw new System.NotImplementedException();
+		gameObject.SetActive(false);
+	}
+
+	void Update()
+	{
+		if (Time.time >= hideTime)
+		{
+			Hide();
+		}
 	}
 }
