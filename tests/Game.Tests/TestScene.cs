@@ -52,6 +52,19 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// An update mask flagging the given field groups, as a net object carries it.
+		/// </summary>
+		public static ulong Mask(params int[] groups)
+		{
+			ulong mask = 0;
+			foreach (int group in groups)
+			{
+				mask |= 1UL << group;
+			}
+			return mask;
+		}
+
+		/// <summary>
 		/// The next packet the client sent, read back as the server would.
 		/// </summary>
 		public PacketBuff NextSent()
