@@ -1,8 +1,8 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using Dradenia.Network;
 
+/// <summary>
+/// A partner's detail page; its strength page answers the extra attribute replies.
+/// </summary>
 public class PanelPartnerDetail : MonoBehaviour
 {
 	public PanelStrengthInfo panelStrengthInfo;

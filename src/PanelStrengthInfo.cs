@@ -1,12 +1,13 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using Dradenia.Network;
 
+/// <summary>
+/// A partner's strength page; here the reply to adding an extra attribute, 0 being success.
+/// </summary>
 public class PanelStrengthInfo : MonoBehaviour
 {
 	public void AddExtraAttributeCallBack(byte result)
 	{
-		throw new System.NotImplementedException();
+		string key = result == 0 ? "MSG_EXTRA_ATTRIBUTE_SUCCESS" : "MSG_EXTRA_ATTRIBUTE_FAIL";
+		Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get(key), 0, null);
 	}
 }

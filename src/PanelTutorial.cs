@@ -1,28 +1,51 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using Dradenia.Network;
 
+/// <summary>
+/// The tutorial guide. The steps are the server's (Player.CB_PerformNewbieAction rolls back to its
+/// step, step 0 completes the tutorial); the panel shows the step it is at and counts the partners
+/// got on the way.
+/// </summary>
 public class PanelTutorial : MonoBehaviour
 {
+	public UILabel labelStep;
+	public UILabel labelPartnerGet;
+	private int step;
+	private int partnerGetCount;
+
 	public void NextTutorial()
 	{
-		throw new System.NotImplementedException();
+		ShowStep(step + 1);
 	}
+
 	public void TutorialPartnerGet()
 	{
-		throw new System.NotImplementedException();
+		partnerGetCount++;
+		labelPartnerGet.text = string.Format(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_TUTORIAL_PARTNER_GET"), partnerGetCount);
 	}
+
 	public void StartTutorial()
 	{
-		throw new System.NotImplementedException();
+		ShowStep(1);
 	}
+
+	/// <summary>
+	/// The guide says so, then leaves the screen.
+	/// </summary>
 	public void TutorialComplete()
 	{
-		throw new System.NotImplementedException();
+		labelStep.text = Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_TUTORIAL_COMPLETE");
+		gameObject.SetActive(false);
 	}
+
 	public void RollBackTutorial(int step)
 	{
-		throw new System.NotImplementedException();
+		ShowStep(step);
+	}
+
+	private void ShowStep(int step)
+	{
+		this.step = step;
+		gameObject.SetActive(true);
+		labelStep.text = string.Format(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_TUTORIAL_STEP"), step);
 	}
 }

@@ -1,8 +1,10 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using Dradenia.Network;
 
+/// <summary>
+/// The account bar at the top of the screen: name, level, exp, money, food and command with their
+/// bars, and the recovery speed-up. The account's update hooks set single labels; RefreshMenu
+/// fills them all from the account the player holds, in the same formats.
+/// </summary>
 public class PanelUpperInfo : MonoBehaviour
 {
 	public UILabel accountName;
@@ -15,12 +17,28 @@ public class PanelUpperInfo : MonoBehaviour
 	public UISlider expSlider;
 	public UISlider foodSlider;
 	public UISlider commandSlider;
+	public UILabel speedupFoodLabel;
+	public UILabel speedupCommandLabel;
+
 	public void RefreshMenu()
 	{
-		throw new System.NotImplementedException();
+		RTPAccount account = Main.gPlayer.gAccount;
+		accountName.text = account.nickName;
+		levelLabel.text = " " + account.LV.ToString();
+		expLabel.text = account.exp.ToString() + "/" + account.nextLVexp;
+		expSlider.sliderValue = (float)account.exp / account.nextLVexp;
+		moneyLabel.text = account.money.ToString();
+		GMoneyLabel.text = account.gMoney.ToString();
+		energyFood.text = account.actionPointFood.ToString() + "/" + account.maxActionPointFood.ToString();
+		foodSlider.sliderValue = (float)account.actionPointFood / account.maxActionPointFood;
+		energyCommand.text = account.actionPointCommand.ToString() + "/" + account.maxActionPointCommand.ToString();
+		commandSlider.sliderValue = (float)account.actionPointCommand / account.maxActionPointCommand;
+		UpdateSpeedUpInfo(account.speedupFood, account.speedupCommand);
 	}
+
 	public void UpdateSpeedUpInfo(uint speedupFood, uint speedupCommand)
 	{
-		throw new System.NotImplementedException();
+		speedupFoodLabel.text = speedupFood.ToString();
+		speedupCommandLabel.text = speedupCommand.ToString();
 	}
 }
