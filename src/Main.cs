@@ -310,6 +310,8 @@ public class Main : MonoBehaviour
 	{
 		int type = isTransformAwake ? 3 : (isAwake ? 2 : 0);
 		gUIManager.panelIntensifyAnimGO.SetActive(true);
+		// The one result panel is reused: each result starts again from its first state (0).
+		gUIManager.panelIntensifyAnim.animState = 0;
 		gUIManager.panelIntensifyAnim.Play(type, card, orgInfo, lastInfo, isGreatSuccess);
 	}
 

@@ -28,8 +28,9 @@ public static class Program
 		GameObject uiRoot = new GameObject("UI Root");
 		uiRoot.SetActive(false);
 		UIManager ui = uiRoot.AddComponent<UIManager>();
-		// The ranking page opens on demand; the scene holds it hidden.
+		// The ranking page and the intensify result open on demand; the scene holds them hidden.
 		ui.panelRankList.gameObject.SetActive(false);
+		ui.panelIntensifyAnimGO.SetActive(false);
 		uiRoot.SetActive(true);
 		new GameObject("LoginUIRoot");
 		new GameObject("Main").AddComponent<global::Main>();

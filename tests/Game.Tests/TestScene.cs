@@ -34,6 +34,7 @@ namespace Game.Tests
 			uiRoot.SetActive(false);
 			ui = uiRoot.AddComponent<UIManager>();
 			ui.panelRankList.gameObject.SetActive(false);
+			ui.panelIntensifyAnimGO.SetActive(false);
 			uiRoot.SetActive(true);
 			new GameObject("LoginUIRoot");
 			main = new GameObject("Main").AddComponent<Main>();
