@@ -3,10 +3,14 @@ using System.Collections.Generic;
 using UnityEngine;
 using Dradenia.Network;
 
+/// <summary>
+/// The page where the dungeon's extra attribute points are allocated; it closes once the server
+/// accepts the allocation.
+/// </summary>
 public class PanelDungeonPointAllocation : MonoBehaviour
 {
 	public void HidePanel()
 	{
-		throw new System.NotImplementedException();
+		gameObject.SetActive(false);
 	}
 }

@@ -39,4 +39,11 @@ public class RTPTerrainData
             dt.MoveNext();
         }
     }
+
+    public RTPTerrainCSV GetRTPTerrainData(uint terrainID)
+    {
+        if (m_TerrainDataMap.ContainsKey(terrainID))
+            return m_TerrainDataMap[terrainID];
+        return null;
+    }
 }

@@ -39,4 +39,11 @@ public class RTPWeatherData
             dt.MoveNext();
         }
     }
+
+    public RTPWeatherCSV GetRTPWeatherData(uint weatherID)
+    {
+        if (m_WeatherDataMap.ContainsKey(weatherID))
+            return m_WeatherDataMap[weatherID];
+        return null;
+    }
 }
