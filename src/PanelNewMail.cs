@@ -3,10 +3,13 @@ using System.Collections.Generic;
 using UnityEngine;
 using Dradenia.Network;
 
+/// <summary>
+/// The form for writing a mail. It closes once the server reports the mail sent.
+/// </summary>
 public class PanelNewMail : MonoBehaviour
 {
 	public void HidePanel()
 	{
-		throw new System.NotImplementedException();
+		gameObject.SetActive(false);
 	}
 }

@@ -1,7 +1,8 @@
 using Dradenia.Network;
 
 /// <summary>
-/// Client mirror of one friend: the friend's UID and whether the player may fight them now.
+/// Client mirror of one friend: the friend's UID, name and level, and whether the player may fight
+/// them now.
 /// RTPFriend refreshes the friend panels when canFight changes.
 /// </summary>
 public abstract class RTPFriend_Client : NetObject
@@ -24,6 +25,16 @@ public abstract class RTPFriend_Client : NetObject
         get { return attribute.canFight; }
         set { attribute.canFight = value; }
     }
+    public string nickName
+    {
+        get { return attribute.nickName; }
+        set { attribute.nickName = value; }
+    }
+    public ushort LV
+    {
+        get { return attribute.LV; }
+        set { attribute.LV = value; }
+    }
 
     private _fields attribute;
 
@@ -42,6 +53,7 @@ public abstract class RTPFriend_Client : NetObject
     {
         idMask = 1,
         canFightMask = 2,
+        infoMask = 3,
     }
     /// <summary>
     /// ReadMask must run before UpdateAttribute, which decides what to read from m_updateMask. Any
@@ -62,6 +74,7 @@ public abstract class RTPFriend_Client : NetObject
 
     public virtual void OnUpdateId(uint UID) {}
     public virtual void OnUpdateCanFight(bool canFight) {}
+    public virtual void OnUpdateInfo(string nickName, ushort LV) {}
 
     /// <summary>
     /// The packet carries no field tags, so groups are read in this fixed order. Reordering or
@@ -74,6 +87,14 @@ public abstract class RTPFriend_Client : NetObject
             packetBuff.Read(ref attribute.UID);
             OnUpdateId(attribute.UID);
         }
+        // The info group is read before canFight, so that the canFight hook, which refreshes the
+        // friend panels, already sees the name and level the same packet brings.
+        if( m_updateMask.IsUpdated( (ushort)UpdateMask.infoMask ) )
+        {
+            packetBuff.Read(ref attribute.nickName);
+            packetBuff.Read(ref attribute.LV);
+            OnUpdateInfo(attribute.nickName, attribute.LV);
+        }
         if( m_updateMask.IsUpdated( (ushort)UpdateMask.canFightMask ) )
         {
             packetBuff.Read(ref attribute.canFight);
@@ -85,5 +106,7 @@ public abstract class RTPFriend_Client : NetObject
     {
         public uint UID;
         public bool canFight;
+        public string nickName;
+        public ushort LV;
     }
 }

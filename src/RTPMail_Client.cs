@@ -1,7 +1,8 @@
 using Dradenia.Network;
 
 /// <summary>
-/// Client mirror of one mail in the player's mailbox, keyed by its mail id.
+/// Client mirror of one mail in the player's mailbox, keyed by its mail id, with its sender,
+/// title and text.
 /// </summary>
 public abstract class RTPMail_Client : NetObject
 {
@@ -17,6 +18,21 @@ public abstract class RTPMail_Client : NetObject
     {
         get { return attribute.mailId; }
         set { attribute.mailId = value; }
+    }
+    public string senderName
+    {
+        get { return attribute.senderName; }
+        set { attribute.senderName = value; }
+    }
+    public string title
+    {
+        get { return attribute.title; }
+        set { attribute.title = value; }
+    }
+    public string content
+    {
+        get { return attribute.content; }
+        set { attribute.content = value; }
     }
 
     private _fields attribute;
@@ -35,6 +51,7 @@ public abstract class RTPMail_Client : NetObject
     private enum UpdateMask : ushort
     {
         idMask = 1,
+        infoMask = 2,
     }
     /// <summary>
     /// ReadMask must run before UpdateAttribute, which decides what to read from m_updateMask. Any
@@ -54,6 +71,7 @@ public abstract class RTPMail_Client : NetObject
     }
 
     public virtual void OnUpdateId(uint mailId) {}
+    public virtual void OnUpdateInfo(string senderName, string title, string content) {}
 
     /// <summary>
     /// The packet carries no field tags, so groups are read in this fixed order. Reordering or
@@ -66,10 +84,20 @@ public abstract class RTPMail_Client : NetObject
             packetBuff.Read(ref attribute.mailId);
             OnUpdateId(attribute.mailId);
         }
+        if( m_updateMask.IsUpdated( (ushort)UpdateMask.infoMask ) )
+        {
+            packetBuff.Read(ref attribute.senderName);
+            packetBuff.Read(ref attribute.title);
+            packetBuff.Read(ref attribute.content);
+            OnUpdateInfo(attribute.senderName, attribute.title, attribute.content);
+        }
     }
 
     struct _fields
     {
         public uint mailId;
+        public string senderName;
+        public string title;
+        public string content;
     }
 }
