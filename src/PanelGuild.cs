@@ -3,128 +3,405 @@ using System.Collections.Generic;
 using UnityEngine;
 using Dradenia.Network;
 
+/// <summary>
+/// The guild panel: the player's own guild (Main.gPlayer.gGuild) with its members, applicants,
+/// history, chat, battles and the defence posts of the war, plus the mission and shop pages.
+/// RTPGuild and Player's guild handlers call it; the guildUID they pass is always the own guild's.
+/// </summary>
 public class PanelGuild : MonoBehaviour
 {
 	public PageMission pageMission;
 	public PageStore pageStore;
+
+	public UILabel labelName;
+	public UILabel labelLevel;
+	public UILabel labelExp;
+	public UILabel labelNextExp;
+	public UILabel labelInfo;
+	public UILabel labelAnnouncement;
+	public UILabel labelBattleElement;
+	public UILabel labelElement1;
+	public UILabel labelElement2;
+	public UILabel labelElement3;
+	public UILabel labelElement4;
+	public UILabel labelElement5;
+	public UILabel labelBuff;
+	public UILabel labelBuffTime;
+	public UILabel labelMemberSize;
+	public UILabel labelMemberMaxSize;
+	public UILabel labelBattlePoint;
+	public UILabel labelBPRecover;
+	public UILabel labelDefendGuildName;
+	public UILabel labelDefendGuildLv;
+	public UILabel labelWarTime;
+	public UILabel labelLeader;
+	public UILabel labelAssistant;
+	public UILabel labelPost;
+	public UILabel labelContribution;
+	public UILabel labelRewardGuildExp;
+	public UILabel labelRewardBonusGuildExp;
+	public UILabel labelRewardPartner;
+	public UILabel labelRewardItem;
+	public UILabel labelSearchRank;
+	public UILabel labelSearchTotalSize;
+
+	public Transform memberList;
+	public Transform defPostList;
+	public Transform strongholdList;
+	public Transform searchList;
+	public Transform applicantList;
+	public Transform historyList;
+	public Transform chatList;
+	public Transform battleHistoryList;
+
+	private Dictionary<uint, UILabel> memberRows = new Dictionary<uint, UILabel>();
+	private Dictionary<int, UILabel> defPostRows = new Dictionary<int, UILabel>();
+	private Dictionary<int, UILabel> strongholdRows = new Dictionary<int, UILabel>();
+	private Dictionary<uint, UILabel> applicantRows = new Dictionary<uint, UILabel>();
+
+	/// <summary>
+	/// Player.Update counts these timers down, so they are shown again each frame.
+	/// </summary>
+	void Update()
+	{
+		RTPGuild guild = Main.gPlayer.gGuild;
+		if (guild != null)
+		{
+			labelBuffTime.text = TimeText(guild.effectEndDeltaTime);
+			labelBPRecover.text = TimeText(guild.nextBPRecover);
+			labelWarTime.text = TimeText(guild.warDeltaTime);
+		}
+	}
+
+	/// <summary>
+	/// Shows the guild just synced. Its hooks ran before it became the player's guild and passed
+	/// nothing on, so every value is taken from it here.
+	/// </summary>
 	public void InitPanel()
 	{
-		throw new System.NotImplementedException();
+		RTPGuild g = Main.gPlayer.gGuild;
+		labelName.text = g.name;
+		GuildLevelUpdate(g.UID, g.level);
+		GuildExpUpdate(g.UID, g.exp);
+		GuildNextExpUpdate(g.UID, g.nextLVexp);
+		GuildInfoUpdate(g.UID, g.info);
+		GuildAnnouncementUpdate(g.UID, g.announcement);
+		GuildElementUpdate(g.UID, g.battleElement, g.element1, g.element2, g.element3, g.element4, g.element5);
+		GuildBuffUpdate(g.UID, g.buffID, g.effectEndDeltaTime);
+		GuildMemberSizeUpdate(g.UID, g.memberSize, g.memberMaxSize);
+		GuildBattlePointUpdate(g.UID, g.battlePoint);
+		GuildBattleStatusUpdate(g.UID, g.defendGuildUID, g.defendGuildName, g.defendGuildLv);
+		GuildEnemyStrongholdUpdate(g.UID, 1, g.defPostSide1, g.defName1, g.defLevel1, g.defRenown1);
+		GuildEnemyStrongholdUpdate(g.UID, 2, g.defPostSide2, g.defName2, g.defLevel2, g.defRenown2);
+		GuildEnemyStrongholdUpdate(g.UID, 3, g.defPostSide3, g.defName3, g.defLevel3, g.defRenown3);
+		GuildEnemyStrongholdUpdate(g.UID, 4, g.defPostSide4, g.defName4, g.defLevel4, g.defRenown4);
+		GuildEnemyStrongholdUpdate(g.UID, 5, g.defPostSide5, g.defName5, g.defLevel5, g.defRenown5);
+		GuildEnemyStrongholdUpdate(g.UID, 6, g.defPostSide6, g.defName6, g.defLevel6, g.defRenown6);
+		GuildEnemyStrongholdUpdate(g.UID, 7, g.defPostSide7, g.defName7, g.defLevel7, g.defRenown7);
+		GuildEnemyStrongholdUpdate(g.UID, 8, g.defPostSide8, g.defName8, g.defLevel8, g.defRenown8);
+		GuildEnemyStrongholdUpdate(g.UID, 9, g.defPostSide9, g.defName9, g.defLevel9, g.defRenown9);
+		GuildEnemyStrongholdUpdate(g.UID, 10, g.defPostSide10, g.defName10, g.defLevel10, g.defRenown10);
+		GuildWarTimeUpdate(g.UID, g.warDeltaTime);
+		GuildLeaderUpdate(g.leaderName);
+		GuildAssistantUpdate(g.assistantName);
+		pageStore.SetupList();
 	}
+
 	public void SetupGuildMemberList()
 	{
-		throw new System.NotImplementedException();
+		Common.DestroyChildren(memberList);
+		memberRows.Clear();
+		foreach (RTPGuildMember member in Main.gPlayer.sGuildMemberMap.Values)
+		{
+			GuildAddMember(member);
+		}
+		ShowOwnPost();
 	}
+
+	/// <summary>
+	/// Adds the member's row, or shows the member again when the row is there.
+	/// </summary>
 	public void GuildAddMember(RTPGuildMember member)
 	{
-		throw new System.NotImplementedException();
+		UILabel row;
+		if (memberRows.TryGetValue(member.memberUID, out row))
+		{
+			row.text = MemberText(member);
+		}
+		else
+		{
+			memberRows.Add(member.memberUID, Common.AddLabelRow(memberList, "member" + member.memberUID, MemberText(member)));
+		}
+		ShowOwnPost();
 	}
+
 	public void GuildDeleteMember(uint memberUID)
 	{
-		throw new System.NotImplementedException();
+		UILabel row;
+		if (memberRows.TryGetValue(memberUID, out row))
+		{
+			Destroy(row.gameObject);
+			memberRows.Remove(memberUID);
+		}
 	}
+
 	public void GuildLeaderUpdate(string leaderName)
 	{
-		throw new System.NotImplementedException();
+		labelLeader.text = leaderName;
 	}
+
 	public void GuildAssistantUpdate(string assistantName)
 	{
-		throw new System.NotImplementedException();
+		labelAssistant.text = assistantName;
 	}
+
+	/// <summary>
+	/// One row per defence post held by a member: the member leaves lastDefPost for defPost, and
+	/// post 0 is no post.
+	/// </summary>
 	public void GuildMemberDefPostUpdate(uint guildUID, uint memberUID, int defPost, int lastDefPost)
 	{
-		throw new System.NotImplementedException();
+		UILabel row;
+		if (defPostRows.TryGetValue(lastDefPost, out row))
+		{
+			Destroy(row.gameObject);
+			defPostRows.Remove(lastDefPost);
+		}
+		if (defPost != 0)
+		{
+			string text = string.Format(Text("MSG_GUILD_DEF_POST_ROW"), defPost, Main.gPlayer.sGuildMemberMap[memberUID].nickName);
+			defPostRows[defPost] = Common.AddLabelRow(defPostList, "defPost" + defPost, text);
+		}
 	}
+
 	public void GuildLevelUpdate(uint guildUID, ushort level)
 	{
-		throw new System.NotImplementedException();
+		labelLevel.text = level.ToString();
 	}
+
 	public void GuildExpUpdate(uint guildUID, uint exp)
 	{
-		throw new System.NotImplementedException();
+		labelExp.text = exp.ToString();
 	}
+
 	public void GuildNextExpUpdate(uint guildUID, uint nextLVexp)
 	{
-		throw new System.NotImplementedException();
+		labelNextExp.text = nextLVexp.ToString();
 	}
+
 	public void GuildInfoUpdate(uint guildUID, string info)
 	{
-		throw new System.NotImplementedException();
+		labelInfo.text = info;
 	}
+
 	public void GuildAnnouncementUpdate(uint guildUID, string announcement)
 	{
-		throw new System.NotImplementedException();
+		labelAnnouncement.text = announcement;
 	}
+
 	public void GuildElementUpdate(uint guildUID, byte battleElement, byte element1, byte element2, byte element3, byte element4, byte element5)
 	{
-		throw new System.NotImplementedException();
+		labelBattleElement.text = battleElement.ToString();
+		labelElement1.text = element1.ToString();
+		labelElement2.text = element2.ToString();
+		labelElement3.text = element3.ToString();
+		labelElement4.text = element4.ToString();
+		labelElement5.text = element5.ToString();
 	}
+
 	public void GuildBuffUpdate(uint guildUID, uint buffID, uint effectEndDeltaTime)
 	{
-		throw new System.NotImplementedException();
+		labelBuff.text = buffID.ToString();
+		labelBuffTime.text = TimeText(effectEndDeltaTime);
 	}
+
 	public void GuildMemberSizeUpdate(uint guildUID, uint memberSize, uint memberMaxSize)
 	{
-		throw new System.NotImplementedException();
+		labelMemberSize.text = memberSize.ToString();
+		labelMemberMaxSize.text = memberMaxSize.ToString();
 	}
+
 	public void GuildBattlePointUpdate(uint guildUID, uint battlePoint)
 	{
-		throw new System.NotImplementedException();
+		labelBattlePoint.text = battlePoint.ToString();
 	}
+
+	/// <summary>
+	/// The guild this guild is at war with.
+	/// </summary>
 	public void GuildBattleStatusUpdate(uint guildUID, uint defendGuildUID, string defendGuildName, ushort defendGuildLv)
 	{
-		throw new System.NotImplementedException();
+		labelDefendGuildName.text = defendGuildName;
+		labelDefendGuildLv.text = defendGuildLv.ToString();
 	}
+
+	/// <summary>
+	/// defPost is the post's number, 1 to 10; each post keeps one row.
+	/// </summary>
 	public void GuildEnemyStrongholdUpdate(uint guildUID, int defPost, byte defPostSide, string defName, uint defLevel, uint defRenown)
 	{
-		throw new System.NotImplementedException();
+		string text = string.Format(Text("MSG_GUILD_STRONGHOLD_ROW"), defPost, defPostSide, defName, defLevel, defRenown);
+		UILabel row;
+		if (strongholdRows.TryGetValue(defPost, out row))
+		{
+			row.text = text;
+		}
+		else
+		{
+			strongholdRows.Add(defPost, Common.AddLabelRow(strongholdList, "stronghold" + defPost, text));
+		}
 	}
+
 	public void GuildWarTimeUpdate(uint guildUID, uint warDeltaTime)
 	{
-		throw new System.NotImplementedException();
+		labelWarTime.text = TimeText(warDeltaTime);
 	}
+
+	/// <summary>
+	/// The mission asked for is no longer under way.
+	/// </summary>
 	public void GuildMissionCancel()
 	{
-		throw new System.NotImplementedException();
+		pageMission.curMissionID = 0;
 	}
+
+	/// <summary>
+	/// A partner_id or item_id of 0 means no card of that kind; rewardType is not shown.
+	/// </summary>
 	public void GuildMissionRewardReceive(uint guildExp, uint bonusGuildExp, uint partner_id, uint item_id, byte rewardType)
 	{
-		throw new System.NotImplementedException();
+		CSVManager tables = Main.gGlobal.gCSVManager;
+		labelRewardGuildExp.text = guildExp.ToString();
+		labelRewardBonusGuildExp.text = bonusGuildExp.ToString();
+		labelRewardPartner.text = partner_id > 0 ? tables.m_rtpPartnerData.GetRTPPartnerData(partner_id).Char_Name : string.Empty;
+		labelRewardItem.text = item_id > 0 ? tables.m_rtpItemData.GetRTPItemData(item_id).Name : string.Empty;
 	}
+
 	public void GuildSearchResult(uint iRank, uint iTotalSize, NetGroup guildGrp)
 	{
-		throw new System.NotImplementedException();
+		labelSearchRank.text = iRank.ToString();
+		labelSearchTotalSize.text = iTotalSize.ToString();
+		Common.DestroyChildren(searchList);
+		for (int i = 0; i < guildGrp.GetCount(); i++)
+		{
+			Common.AddLabelRow(searchList, "guild", GuildText((RTPGuild)guildGrp.GetChild(i)));
+		}
 	}
+
+	/// <summary>
+	/// The guilds of the country war are listed like a plain search.
+	/// </summary>
 	public void GuildSearchByCountryWarResult(uint iRank, uint iTotalSize, NetGroup guildGrp)
 	{
-		throw new System.NotImplementedException();
+		GuildSearchResult(iRank, iTotalSize, guildGrp);
 	}
+
 	public void GuildApplyReply(byte iResult)
 	{
-		throw new System.NotImplementedException();
+		Main.ShowPopUpBox(Text(iResult == 0 ? "MSG_GUILD_APPLY_SENT" : "MSG_GUILD_ACTION_ERROR_1"), 0, null);
 	}
+
 	public void GuildHistoryUpdate(uint iLastMsgNo, NetGroup histGrp)
 	{
-		throw new System.NotImplementedException();
+		Common.DestroyChildren(historyList);
+		for (int i = 0; i < histGrp.GetCount(); i++)
+		{
+			RTPGuildHistory history = (RTPGuildHistory)histGrp.GetChild(i);
+			Common.AddLabelRow(historyList, "history", DateText(history.time) + " " + history.message);
+		}
 	}
+
 	public void GuildRemoveApplicant(uint targetID)
 	{
-		throw new System.NotImplementedException();
+		UILabel row;
+		if (applicantRows.TryGetValue(targetID, out row))
+		{
+			Destroy(row.gameObject);
+			applicantRows.Remove(targetID);
+		}
 	}
+
+	/// <summary>
+	/// The three lists run side by side, one chat line per index.
+	/// </summary>
 	public void GuildBBSUpdate(byte iType, List<uint> timeVec, List<string> nameVec, List<string> msgVec)
 	{
-		throw new System.NotImplementedException();
+		Common.DestroyChildren(chatList);
+		for (int i = 0; i < msgVec.Count; i++)
+		{
+			Common.AddLabelRow(chatList, "chat", DateText(timeVec[i]) + " " + nameVec[i] + ": " + msgVec[i]);
+		}
 	}
+
 	public void GuildUpdateStoreItem(uint itemID, uint coolDown)
 	{
-		throw new System.NotImplementedException();
+		pageStore.UpdateItem(itemID, coolDown);
 	}
+
 	public void GuildApplyListUpdate(NetGroup applyGrp)
 	{
-		throw new System.NotImplementedException();
+		Common.DestroyChildren(applicantList);
+		applicantRows.Clear();
+		for (int i = 0; i < applyGrp.GetCount(); i++)
+		{
+			RTPGuildInvite invite = (RTPGuildInvite)applyGrp.GetChild(i);
+			string text = string.Format(Text("MSG_GUILD_APPLICANT_ROW"), invite.nickName, invite.LV);
+			applicantRows[invite.applicantUID] = Common.AddLabelRow(applicantList, "applicant" + invite.applicantUID, text);
+		}
 	}
+
 	public void GuildBattleHistoryUpdate(NetGroup battleHistoryGrp)
 	{
-		throw new System.NotImplementedException();
+		Common.DestroyChildren(battleHistoryList);
+		for (int i = 0; i < battleHistoryGrp.GetCount(); i++)
+		{
+			RTPGuildBattleRecord record = (RTPGuildBattleRecord)battleHistoryGrp.GetChild(i);
+			string result = Text(record.win ? "MSG_GUILD_BATTLE_WIN" : "MSG_GUILD_BATTLE_LOSE");
+			string text = string.Format(Text("MSG_GUILD_BATTLE_RECORD_ROW"), DateText(record.time), record.enemyGuildName, result, record.resource);
+			Common.AddLabelRow(battleHistoryList, "battleRecord", text);
+		}
+	}
+
+	private void ShowOwnPost()
+	{
+		labelPost.text = Text("MSG_GUILD_POST_" + Main.gPlayer.guildPost);
+		labelContribution.text = Main.gPlayer.guildContribution.ToString();
+	}
+
+	private static string Text(string key)
+	{
+		return Main.gGlobal.gCSVManager.m_stringTableData.Get(key);
+	}
+
+	/// <summary>
+	/// A member's row: name, post (2 leader, 1 assistant, 0 member) and contribution.
+	/// </summary>
+	public static string MemberText(RTPGuildMember member)
+	{
+		return string.Format(Text("MSG_GUILD_MEMBER_ROW"), member.nickName, Text("MSG_GUILD_POST_" + member.post), member.resource);
+	}
+
+	/// <summary>
+	/// A guild's row in the guild lists: name, level and members.
+	/// </summary>
+	public static string GuildText(RTPGuild guild)
+	{
+		return string.Format(Text("MSG_GUILD_ROW"), guild.name, guild.level, guild.memberSize, guild.memberMaxSize);
+	}
+
+	/// <summary>
+	/// A count of seconds as hours:minutes:seconds.
+	/// </summary>
+	public static string TimeText(uint seconds)
+	{
+		return TimeSpan.FromSeconds(seconds).ToString();
+	}
+
+	/// <summary>
+	/// Seconds since 1970-01-01 UTC as a local date and time.
+	/// </summary>
+	private static string DateText(uint time)
+	{
+		return new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(time).ToLocalTime().ToString("yyyy-MM-dd HH:mm");
 	}
 }

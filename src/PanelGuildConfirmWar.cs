@@ -3,10 +3,13 @@ using System.Collections.Generic;
 using UnityEngine;
 using Dradenia.Network;
 
+/// <summary>
+/// The popup that confirms a declaration of war on the chosen guild.
+/// </summary>
 public class PanelGuildConfirmWar : MonoBehaviour
 {
 	public void HidePanel()
 	{
-		throw new System.NotImplementedException();
+		gameObject.SetActive(false);
 	}
 }

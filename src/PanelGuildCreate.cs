@@ -3,10 +3,13 @@ using System.Collections.Generic;
 using UnityEngine;
 using Dradenia.Network;
 
+/// <summary>
+/// The form that names a new guild.
+/// </summary>
 public class PanelGuildCreate : MonoBehaviour
 {
 	public void HidePanel()
 	{
-		throw new System.NotImplementedException();
+		gameObject.SetActive(false);
 	}
 }

@@ -3,10 +3,13 @@ using System.Collections.Generic;
 using UnityEngine;
 using Dradenia.Network;
 
+/// <summary>
+/// The popup that accepts or refuses one applicant to the guild.
+/// </summary>
 public class PanelGuildJoinRequestPop : MonoBehaviour
 {
 	public void HidePanel()
 	{
-		throw new System.NotImplementedException();
+		gameObject.SetActive(false);
 	}
 }

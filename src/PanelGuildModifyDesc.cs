@@ -3,10 +3,13 @@ using System.Collections.Generic;
 using UnityEngine;
 using Dradenia.Network;
 
+/// <summary>
+/// The form that edits the guild's description (its info).
+/// </summary>
 public class PanelGuildModifyDesc : MonoBehaviour
 {
 	public void HidePanel()
 	{
-		throw new System.NotImplementedException();
+		gameObject.SetActive(false);
 	}
 }

@@ -3,14 +3,24 @@ using System.Collections.Generic;
 using UnityEngine;
 using Dradenia.Network;
 
+/// <summary>
+/// The guilds the player's guild may declare war on.
+/// </summary>
 public class PanelGuildTargetList : MonoBehaviour
 {
+	public Transform guildList;
+
 	public void SetupList(NetGroup targetGuildList)
 	{
-		throw new System.NotImplementedException();
+		Common.DestroyChildren(guildList);
+		for (int i = 0; i < targetGuildList.GetCount(); i++)
+		{
+			Common.AddLabelRow(guildList, "target", PanelGuild.GuildText((RTPGuild)targetGuildList.GetChild(i)));
+		}
 	}
+
 	public void HidePanel()
 	{
-		throw new System.NotImplementedException();
+		gameObject.SetActive(false);
 	}
 }
