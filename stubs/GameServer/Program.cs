@@ -134,7 +134,7 @@ public static class Program
 		byte[] sizeBytes = new byte[4];
 		try
 		{
-			while (ReadFully(stream, sizeBytes, 0, 4))
+			while (CSocketTCP.ReadFully(stream, sizeBytes, 0, 4))
 			{
 				int size = (int)BitConverter.ToUInt32(sizeBytes, 0);
 				if (size < PacketBuff.HEADER_SIZE)
@@ -143,7 +143,7 @@ public static class Program
 				}
 				byte[] data = new byte[size];
 				Array.Copy(sizeBytes, data, 4);
-				if (!ReadFully(stream, data, 4, size - 4))
+				if (!CSocketTCP.ReadFully(stream, data, 4, size - 4))
 				{
 					break;
 				}
@@ -159,20 +159,5 @@ public static class Program
 		}
 		Console.Error.WriteLine("GameServer: client disconnected");
 		arrivals.Add(new Arrival { client = client });
-	}
-
-	private static bool ReadFully(NetworkStream stream, byte[] buffer, int offset, int count)
-	{
-		while (count > 0)
-		{
-			int read = stream.Read(buffer, offset, count);
-			if (read <= 0)
-			{
-				return false;
-			}
-			offset += read;
-			count -= read;
-		}
-		return true;
 	}
 }

@@ -87,15 +87,9 @@ namespace Game.Tests
 		private static byte[] ReadExactly(NetworkStream stream, int count)
 		{
 			byte[] buffer = new byte[count];
-			int offset = 0;
-			while (offset < count)
+			if (!CSocketTCP.ReadFully(stream, buffer, 0, count))
 			{
-				int read = stream.Read(buffer, offset, count - offset);
-				if (read <= 0)
-				{
-					throw new IOException("connection closed");
-				}
-				offset += read;
+				throw new IOException("connection closed");
 			}
 			return buffer;
 		}
