@@ -1,7 +1,4 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using Dradenia.Network;
 
 /// <summary>
 /// One row of the ranking list: the rank, the name and the value the ranking counts, for a player

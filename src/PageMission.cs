@@ -1,7 +1,5 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Dradenia.Network;
 
 /// <summary>
 /// The guild panel's mission page: one MissionDetial row per guild quest the server offers.

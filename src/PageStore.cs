@@ -1,7 +1,5 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Dradenia.Network;
 
 /// <summary>
 /// The guild panel's shop page: one row per guild item with the cooldown the server gave for it

@@ -1,7 +1,5 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Dradenia.Network;
 
 /// <summary>
 /// The helpers the player may call against a boss, one row each (name and character), and the

@@ -1,7 +1,4 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using Dradenia.Network;
 
 /// <summary>
 /// The boss list: the player's random enemies still being fought (Player.sProcessingEnemyMap),

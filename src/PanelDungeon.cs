@@ -1,7 +1,4 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using Dradenia.Network;
 
 /// <summary>
 /// The dungeon (chain battle) panel: the state of the player's chain battle, Player.gChainBattle,

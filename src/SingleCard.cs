@@ -1,7 +1,4 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using Dradenia.Network;
 
 /// <summary>
 /// A card on screen: a partner card (partnerInfo) or an item card (ItemInfo), shown by the name of
