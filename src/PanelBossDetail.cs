@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Dradenia.Network;
 
@@ -26,11 +27,14 @@ public class PanelBossDetail : MonoBehaviour
 	}
 
 	/// <summary>
-	/// recordGroup holds RTPRandomEnemyRecord children; attackTime is in Unix seconds.
+	/// recordGroup holds RTPRandomEnemyRecord children; attackTime is in Unix seconds. The enemy
+	/// line is blank when the player holds no boss of that UID.
 	/// </summary>
 	public void SetupHitList(uint randomEnemyUID, NetGroup recordGroup, uint terrainId, uint weatherId)
 	{
 		labelUID.text = randomEnemyUID.ToString();
+		RTPRandomEnemy enemy = Main.gPlayer.sProcessingEnemyMap.Values.Concat(Main.gPlayer.sCompletedEnemyMap.Values).FirstOrDefault(e => e.UID == randomEnemyUID);
+		labelEnemy.text = enemy != null ? EnemyText(enemy) : string.Empty;
 		labelWeather.text = BattleScene.WeatherName(weatherId);
 		labelTerrain.text = BattleScene.TerrainName(terrainId);
 		Common.DestroyChildren(hitList);

@@ -87,18 +87,16 @@ public abstract class RTPFriend_Client : NetObject
             packetBuff.Read(ref attribute.UID);
             OnUpdateId(attribute.UID);
         }
-        // The info group is read before canFight, so that the canFight hook, which refreshes the
-        // friend panels, already sees the name and level the same packet brings.
+        if( m_updateMask.IsUpdated( (ushort)UpdateMask.canFightMask ) )
+        {
+            packetBuff.Read(ref attribute.canFight);
+            OnUpdateCanFight(attribute.canFight);
+        }
         if( m_updateMask.IsUpdated( (ushort)UpdateMask.infoMask ) )
         {
             packetBuff.Read(ref attribute.nickName);
             packetBuff.Read(ref attribute.LV);
             OnUpdateInfo(attribute.nickName, attribute.LV);
-        }
-        if( m_updateMask.IsUpdated( (ushort)UpdateMask.canFightMask ) )
-        {
-            packetBuff.Read(ref attribute.canFight);
-            OnUpdateCanFight(attribute.canFight);
         }
     }
 

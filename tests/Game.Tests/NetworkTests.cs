@@ -169,12 +169,29 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void CreateObjectGivesNullForClassIdZeroAndForAnUnknownId()
+		public void ClassIdZeroIsNoObjectAndAnUnknownChildClassDropsItsPacket()
 		{
-			using (new TestScene())
+			using (TestScene scene = new TestScene())
 			{
 				Assert.Null(NetObject.CreateObject(0));
-				Assert.Null(NetObject.CreateObject(1));
+				// A battle whose one turn is of class 30400, which no class is registered for.
+				Assert.Throws<System.IO.InvalidDataException>(() => TestScene.Receive((ushort)RPC_Player_Enum.RPC_Player_CB_BattleResult, p =>
+				{
+					p.Write((ushort)0);
+					p.Write((ushort)1);
+					p.Write((ushort)RPC_BattleTurn_Enum.BattleTurn_CLASSID);
+					p.Write(920u);
+					p.Write(TestScene.Mask(1));
+					p.Write(7u);
+					p.Write((byte)1);
+					p.Write("Bandit");
+					p.Write((ushort)0);
+					p.Write(3u);
+					p.Write("Wolves");
+					foreach (uint v in new uint[] { 0, 0, 1, 2 }) p.Write(v);
+				}));
+				Assert.Empty(scene.ui.battleScene.waveList);
+				Assert.False(scene.ui.needShowBattle);
 			}
 		}
 

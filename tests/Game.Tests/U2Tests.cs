@@ -66,9 +66,9 @@ namespace Game.Tests
 			p.Write(uid + 200);
 			p.Write(TestScene.Mask(1, 2, 3));
 			p.Write(uid);
+			p.Write(canFight);
 			p.Write(name);
 			p.Write((ushort)5);
-			p.Write(canFight);
 		}
 
 		private static void CanFight(uint uid, bool canFight)

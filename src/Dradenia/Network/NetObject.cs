@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using UnityEngine;
+using System.IO;
 
 namespace Dradenia.Network
 {
@@ -38,7 +38,8 @@ namespace Dradenia.Network
         }
 
         /// <summary>
-        /// Null for class id 0 (no object sent) and for an id no class is registered for.
+        /// Null for class id 0 (no object sent). An object of an unregistered id cannot be read, so
+        /// the rest of its packet cannot either: that throws, and the packet is dropped.
         /// </summary>
         public static NetObject CreateObject(ushort id)
         {
@@ -49,8 +50,7 @@ namespace Dradenia.Network
             }
             if (!s_classMap.TryGetValue(id, out create))
             {
-                Debug.LogWarning("NetObject.CreateObject: no class registered for id " + id);
-                return null;
+                throw new InvalidDataException("NetObject.CreateObject: no class registered for id " + id);
             }
             return create();
         }
