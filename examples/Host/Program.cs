@@ -1,7 +1,10 @@
 // The host example: it does Unity's part for the client. It builds the root objects the scenes
 // would hold (the UI root with its UIManager, LoginUIRoot and Main), points the client at the
 // server given on the command line, asks for the login or the registration, and runs frames.
-// Lines on standard input: `click <name>` sends OnClick to that object, `quit` stops.
+// Lines on standard input, doing what the scene's buttons would: `click <name>` sends OnClick to
+// that object, `open <name>` activates that object under the UI root (its OnEnable runs, as when a
+// menu button shows a panel), `message <object> <method>` sends that message to the active object
+// (as an NGUI button message does); `quit` stops.
 //
 // Usage: Host <host:port> [login name] [password] [--register]
 using System;
@@ -75,6 +78,15 @@ public static class Program
 				{
 					Click(uiRoot, line.Substring(6).Trim());
 				}
+				if (line.StartsWith("open "))
+				{
+					Open(uiRoot, line.Substring(5).Trim());
+				}
+				string[] parts = line.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+				if (parts.Length == 3 && parts[0] == "message")
+				{
+					Message(parts[1], parts[2]);
+				}
 			}
 			EngineLoop.RunFrame(frameTime);
 			Thread.Sleep((int)(frameTime * 1000));
@@ -107,5 +119,33 @@ public static class Program
 			return;
 		}
 		target.SendMessage("OnClick");
+	}
+
+	/// <summary>
+	/// Activates the named child of the UI root (a panel the scene holds hidden), so its OnEnable runs.
+	/// </summary>
+	private static void Open(GameObject uiRoot, string name)
+	{
+		Transform target = uiRoot.transform.Find(name);
+		if (target == null)
+		{
+			Console.Error.WriteLine("open: no object named " + name + " under the UI root");
+			return;
+		}
+		target.gameObject.SetActive(true);
+	}
+
+	/// <summary>
+	/// Sends the named message to the named active object.
+	/// </summary>
+	private static void Message(string name, string methodName)
+	{
+		GameObject target = GameObject.Find(name);
+		if (target == null)
+		{
+			Console.Error.WriteLine("message: no active object named " + name);
+			return;
+		}
+		target.SendMessage(methodName);
 	}
 }
