@@ -91,6 +91,18 @@ public class Main : MonoBehaviour
 			gGlobal.gMessageService.StartLogin(0, gGlobal.m_LoginName, gGlobal.m_Password, false, (byte)sociallogin);
 		}
 
+		// A no-guild sync (Player.CB_SynNoGuild) is told once a popup may show; the guild is dropped
+		// when the player confirms.
+		if (isNoGuildPopupWait && gUIManager.canShowPopup)
+		{
+			isNoGuildPopupWait = false;
+			ShowPopUpBox(gGlobal.gCSVManager.m_stringTableData.Get("MSG_GUILD_NO_GUILD"), 0, delegate
+			{
+				gPlayer.gGuild = null;
+				gUIManager.panelGuildGO.SetActive(false);
+			});
+		}
+
 		gPlayer.Update();
 	}
 

@@ -2,8 +2,9 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The guild panel's shop page: one row per guild item with the cooldown the server gave for it
-/// (Player.sGuildItemHisMap), and the rewards last got from a country war town.
+/// The guild panel's shop page: one row per item of the guild shop (RTP_GuildShop) with its price
+/// and level, and the cooldown the server gave for it (Player.sGuildItemHisMap) when it has one;
+/// and the rewards last got from a country war town.
 /// </summary>
 public class PageStore : MonoBehaviour
 {
@@ -16,27 +17,20 @@ public class PageStore : MonoBehaviour
 	{
 		Common.DestroyChildren(itemList);
 		itemRows.Clear();
-		foreach (KeyValuePair<uint, uint> item in Main.gPlayer.sGuildItemHisMap)
+		foreach (uint itemID in Main.gGlobal.gCSVManager.m_rtpGuildShopData.GetGuildShopMap().Keys)
 		{
-			UpdateItem(item.Key, item.Value);
+			uint coolDown;
+			string key = Main.gPlayer.sGuildItemHisMap.TryGetValue(itemID, out coolDown) ? "MSG_GUILD_STORE_COOLDOWN_ROW" : "MSG_GUILD_STORE_ROW";
+			itemRows.Add(itemID, Common.AddLabelRow(itemList, "storeItem" + itemID, ItemText(key, itemID, coolDown)));
 		}
 	}
 
 	/// <summary>
-	/// Shows the item's new cooldown, adding its row when the page has none yet.
+	/// Shows the item's new cooldown.
 	/// </summary>
 	public void UpdateItem(uint itemID, uint coolDown)
 	{
-		string text = string.Format(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_GUILD_STORE_ROW"), ItemName(itemID), PanelGuild.TimeText(coolDown));
-		UILabel row;
-		if (itemRows.TryGetValue(itemID, out row))
-		{
-			row.text = text;
-		}
-		else
-		{
-			itemRows.Add(itemID, Common.AddLabelRow(itemList, "storeItem" + itemID, text));
-		}
+		itemRows[itemID].text = ItemText("MSG_GUILD_STORE_COOLDOWN_ROW", itemID, coolDown);
 	}
 
 	/// <summary>
@@ -54,5 +48,14 @@ public class PageStore : MonoBehaviour
 	private static string ItemName(uint itemID)
 	{
 		return Main.gGlobal.gCSVManager.m_rtpItemData.GetRTPItemData(itemID).Name;
+	}
+
+	/// <summary>
+	/// A shop item's row in the format under key: name, price, level and cooldown.
+	/// </summary>
+	private static string ItemText(string key, uint itemID, uint coolDown)
+	{
+		RTPGuildShopCSV product = Main.gGlobal.gCSVManager.m_rtpGuildShopData.GetGuildShopMap()[itemID];
+		return string.Format(Main.gGlobal.gCSVManager.m_stringTableData.Get(key), ItemName(itemID), product.item_price, product.item_cropsLv, PanelGuild.TimeText(coolDown));
 	}
 }

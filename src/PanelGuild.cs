@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Dradenia.Network;
 
@@ -55,7 +56,6 @@ public class PanelGuild : MonoBehaviour
 	public Transform battleHistoryList;
 
 	private Dictionary<uint, UILabel> memberRows = new Dictionary<uint, UILabel>();
-	private Dictionary<int, UILabel> defPostRows = new Dictionary<int, UILabel>();
 	private Dictionary<int, UILabel> strongholdRows = new Dictionary<int, UILabel>();
 	private Dictionary<uint, UILabel> applicantRows = new Dictionary<uint, UILabel>();
 
@@ -75,7 +75,8 @@ public class PanelGuild : MonoBehaviour
 
 	/// <summary>
 	/// Shows the guild just synced. Its hooks ran before it became the player's guild and passed
-	/// nothing on, so every value is taken from it here.
+	/// nothing on, so every value is taken from it here, and its buff and war hooks run again to
+	/// work out the times left.
 	/// </summary>
 	public void InitPanel()
 	{
@@ -87,7 +88,7 @@ public class PanelGuild : MonoBehaviour
 		GuildInfoUpdate(g.UID, g.info);
 		GuildAnnouncementUpdate(g.UID, g.announcement);
 		GuildElementUpdate(g.UID, g.battleElement, g.element1, g.element2, g.element3, g.element4, g.element5);
-		GuildBuffUpdate(g.UID, g.buffID, g.effectEndDeltaTime);
+		g.OnUpdateBuff(g.buffID, g.buffEndTime);
 		GuildMemberSizeUpdate(g.UID, g.memberSize, g.memberMaxSize);
 		GuildBattlePointUpdate(g.UID, g.battlePoint);
 		GuildBattleStatusUpdate(g.UID, g.defendGuildUID, g.defendGuildName, g.defendGuildLv);
@@ -101,7 +102,7 @@ public class PanelGuild : MonoBehaviour
 		GuildEnemyStrongholdUpdate(g.UID, 8, g.defPostSide8, g.defName8, g.defLevel8, g.defRenown8);
 		GuildEnemyStrongholdUpdate(g.UID, 9, g.defPostSide9, g.defName9, g.defLevel9, g.defRenown9);
 		GuildEnemyStrongholdUpdate(g.UID, 10, g.defPostSide10, g.defName10, g.defLevel10, g.defRenown10);
-		GuildWarTimeUpdate(g.UID, g.warDeltaTime);
+		g.OnUpdateWarStartTime(g.warStartTime);
 		GuildLeaderUpdate(g.leaderName);
 		GuildAssistantUpdate(g.assistantName);
 		pageStore.SetupList();
@@ -133,6 +134,7 @@ public class PanelGuild : MonoBehaviour
 			memberRows.Add(member.memberUID, Common.AddLabelRow(memberList, "member" + member.memberUID, MemberText(member)));
 		}
 		ShowOwnPost();
+		ShowDefPosts();
 	}
 
 	public void GuildDeleteMember(uint memberUID)
@@ -156,22 +158,11 @@ public class PanelGuild : MonoBehaviour
 	}
 
 	/// <summary>
-	/// One row per defence post held by a member: the member leaves lastDefPost for defPost, and
-	/// post 0 is no post.
+	/// The member left lastDefPost for defPost (0 is no post); the posts are shown again.
 	/// </summary>
 	public void GuildMemberDefPostUpdate(uint guildUID, uint memberUID, int defPost, int lastDefPost)
 	{
-		UILabel row;
-		if (defPostRows.TryGetValue(lastDefPost, out row))
-		{
-			Destroy(row.gameObject);
-			defPostRows.Remove(lastDefPost);
-		}
-		if (defPost != 0)
-		{
-			string text = string.Format(Text("MSG_GUILD_DEF_POST_ROW"), defPost, Main.gPlayer.sGuildMemberMap[memberUID].nickName);
-			defPostRows[defPost] = Common.AddLabelRow(defPostList, "defPost" + defPost, text);
-		}
+		ShowDefPosts();
 	}
 
 	public void GuildLevelUpdate(uint guildUID, ushort level)
@@ -236,13 +227,22 @@ public class PanelGuild : MonoBehaviour
 	}
 
 	/// <summary>
-	/// defPost is the post's number, 1 to 10; each post keeps one row.
+	/// defPost is the post's number, 1 to 10; each held post keeps one row, and a post with no
+	/// holder (no name) has none.
 	/// </summary>
 	public void GuildEnemyStrongholdUpdate(uint guildUID, int defPost, byte defPostSide, string defName, uint defLevel, uint defRenown)
 	{
 		string text = string.Format(Text("MSG_GUILD_STRONGHOLD_ROW"), defPost, defPostSide, defName, defLevel, defRenown);
 		UILabel row;
-		if (strongholdRows.TryGetValue(defPost, out row))
+		if (string.IsNullOrEmpty(defName))
+		{
+			if (strongholdRows.TryGetValue(defPost, out row))
+			{
+				Destroy(row.gameObject);
+				strongholdRows.Remove(defPost);
+			}
+		}
+		else if (strongholdRows.TryGetValue(defPost, out row))
 		{
 			row.text = text;
 		}
@@ -366,6 +366,23 @@ public class PanelGuild : MonoBehaviour
 	{
 		labelPost.text = Text("MSG_GUILD_POST_" + Main.gPlayer.guildPost);
 		labelContribution.text = Main.gPlayer.guildContribution.ToString();
+	}
+
+	/// <summary>
+	/// One row per defence post a member holds (the guild's memberDefPosts), in post order. A member
+	/// not yet in sGuildMemberMap, as while the members are synced, gets its row once added.
+	/// </summary>
+	private void ShowDefPosts()
+	{
+		Common.DestroyChildren(defPostList);
+		foreach (KeyValuePair<uint, int> post in Main.gPlayer.gGuild.memberDefPosts.OrderBy(p => p.Value))
+		{
+			RTPGuildMember member;
+			if (Main.gPlayer.sGuildMemberMap.TryGetValue(post.Key, out member))
+			{
+				Common.AddLabelRow(defPostList, "defPost" + post.Value, string.Format(Text("MSG_GUILD_DEF_POST_ROW"), post.Value, member.nickName));
+			}
+		}
 	}
 
 	private static string Text(string key)

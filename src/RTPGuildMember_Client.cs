@@ -36,6 +36,14 @@ public abstract class RTPGuildMember_Client : NetObject
         get { return attribute.resource; }
         set { attribute.resource = value; }
     }
+    /// <summary>
+    /// The war defence post the member holds, 1 to 10; 0 is none.
+    /// </summary>
+    public byte defPost
+    {
+        get { return attribute.defPost; }
+        set { attribute.defPost = value; }
+    }
 
     private _fields attribute;
 
@@ -56,6 +64,7 @@ public abstract class RTPGuildMember_Client : NetObject
         postMask = 2,
         infoMask = 3,
         resourceMask = 4,
+        defPostMask = 5,
     }
     /// <summary>
     /// ReadMask must run before UpdateAttribute, which decides what to read from m_updateMask. Any
@@ -78,6 +87,7 @@ public abstract class RTPGuildMember_Client : NetObject
     public virtual void OnUpdatePost(byte post) {}
     public virtual void OnUpdateInfo(string nickName) {}
     public virtual void OnUpdateResource(uint resource) {}
+    public virtual void OnUpdateDefPost(byte defPost) {}
 
     /// <summary>
     /// The packet carries no field tags, so groups are read in this fixed order. Reordering or
@@ -105,6 +115,11 @@ public abstract class RTPGuildMember_Client : NetObject
             packetBuff.Read(ref attribute.resource);
             OnUpdateResource(attribute.resource);
         }
+        if( m_updateMask.IsUpdated( (ushort)UpdateMask.defPostMask ) )
+        {
+            packetBuff.Read(ref attribute.defPost);
+            OnUpdateDefPost(attribute.defPost);
+        }
     }
 
     struct _fields
@@ -113,5 +128,6 @@ public abstract class RTPGuildMember_Client : NetObject
         public byte post;
         public string nickName;
         public uint resource;
+        public byte defPost;
     }
 }

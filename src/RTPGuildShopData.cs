@@ -13,6 +13,14 @@ public class RTPGuildShopData
     }
 
     /// <summary>
+    /// Returns the live dictionary, in the file's order.
+    /// </summary>
+    public Dictionary<uint, RTPGuildShopCSV> GetGuildShopMap()
+    {
+        return m_GuildShopMap;
+    }
+
+    /// <summary>
     /// Stops at the first empty line; a repeated item_id throws at Add.
     /// </summary>
     public void ReadCSV(string fileName)

@@ -52,7 +52,7 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// Members as (uid, post, resource); each is named "m" and its uid.
+		/// Members as (uid, post, resource, defence post); each is named "m" and its uid.
 		/// </summary>
 		private static void SyncMembers(byte type, params uint[][] members)
 		{
@@ -64,11 +64,12 @@ namespace Game.Tests
 				{
 					p.Write((ushort)RPC_RTPGuildMember_Enum.RTPGuildMember_CLASSID);
 					p.Write(m[0] + 500);
-					p.Write(TestScene.Mask(1, 2, 3, 4));
+					p.Write(TestScene.Mask(1, 2, 3, 4, 5));
 					p.Write(m[0]);
 					p.Write((byte)m[1]);
 					p.Write("m" + m[0]);
 					p.Write(m[2]);
+					p.Write((byte)m[3]);
 				}
 			});
 		}
@@ -117,7 +118,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void GuildSyncShowsTheGuildAndNoGuildFlagsOnlyAHeldGuild()
+		public void GuildSyncShowsTheGuildAndNoGuildIsToldOnceAndDropsItOnConfirm()
 		{
 			using (new TestScene())
 			{
@@ -131,11 +132,23 @@ namespace Game.Tests
 				Assert.Equal("Wolves", panel.labelName.text);
 				Assert.Equal("3", panel.labelLevel.text);
 				Assert.Equal("20", panel.labelMemberMaxSize.text);
-				Assert.Equal(10, Rows(panel.strongholdList).Count);
+				Assert.Empty(Rows(panel.strongholdList));
 
 				Send(RPC_Player_Enum.RPC_Player_CB_SynNoGuild, p => { });
 				Assert.True(Main.isNoGuildPopupWait);
 				Assert.NotNull(Main.gPlayer.gGuild);
+				// Told on the next frame a popup may show; the guild goes on the confirm.
+				Main.gUIManager.canShowPopup = false;
+				EngineLoop.RunFrame(0.1f);
+				Assert.True(Main.isNoGuildPopupWait);
+				Main.gUIManager.canShowPopup = true;
+				EngineLoop.RunFrame(0.1f);
+				Assert.False(Main.isNoGuildPopupWait);
+				Assert.Equal(Text("MSG_GUILD_NO_GUILD"), Popup());
+				Assert.NotNull(Main.gPlayer.gGuild);
+				Main.gUIManager.panelPopUpBox.gameObject.SendMessage("OnClick");
+				Assert.Null(Main.gPlayer.gGuild);
+				Assert.False(Main.gUIManager.panelGuildGO.activeSelf);
 			}
 		}
 
@@ -149,16 +162,26 @@ namespace Game.Tests
 				SyncGuild();
 				PanelGuild panel = Main.gUIManager.panelGuild;
 
-				SyncMembers(0, new uint[] { 1, 0, 40 }, new uint[] { 2, 2, 9 }, new uint[] { 3, 1, 7 });
+				SyncMembers(0, new uint[] { 1, 0, 40, 0 }, new uint[] { 2, 2, 9, 5 }, new uint[] { 3, 1, 7, 3 });
 				Assert.Equal(3, Rows(panel.memberList).Count);
 				Assert.Equal(3, Rows(Main.gUIManager.panelGuildSelectGuardList.memberList).Count);
 				Assert.Equal("m2", panel.labelLeader.text);
 				Assert.Equal("m3", panel.labelAssistant.text);
 				Assert.Equal("Member", panel.labelPost.text);
 				Assert.Equal("40", panel.labelContribution.text);
+				Assert.Equal(new List<string> { "Post 3: m3", "Post 5: m2" }, Rows(panel.defPostList));
+
+				// m2 moves from post 5 to post 7.
+				TestScene.Receive((ushort)RPC_RTPGuildMember_Enum.RPC_RTPGuildMember_UP_STATE, p =>
+				{
+					p.Write(502u);
+					p.Write(TestScene.Mask(5));
+					p.Write((byte)7);
+				});
+				Assert.Equal(new List<string> { "Post 3: m3", "Post 7: m2" }, Rows(panel.defPostList));
 
 				// The player becomes assistant: the own row is shown again, not added.
-				SyncMembers(1, new uint[] { 1, 1, 55 });
+				SyncMembers(1, new uint[] { 1, 1, 55, 0 });
 				Assert.Contains("m1 (Assistant) contribution 55", Rows(panel.memberList));
 				Assert.Equal(3, Rows(panel.memberList).Count);
 				Assert.Equal("m1", panel.labelAssistant.text);
@@ -166,7 +189,7 @@ namespace Game.Tests
 
 				// Deleting the leader and the assistant clears both names; a delete never
 				// changes the player's own post or contribution.
-				SyncMembers(2, new uint[] { 2, 2, 9 }, new uint[] { 1, 1, 0 });
+				SyncMembers(2, new uint[] { 2, 2, 9, 7 }, new uint[] { 1, 1, 0, 0 });
 				Assert.Equal(new List<string> { "m3 (Assistant) contribution 7" }, Rows(panel.memberList));
 				Assert.Single(Rows(Main.gUIManager.panelGuildSelectGuardList.memberList));
 				Assert.Equal(string.Empty, panel.labelLeader.text);
@@ -227,8 +250,7 @@ namespace Game.Tests
 				Assert.Equal("7", panel.labelBattlePoint.text);
 				Assert.Equal("Bears", panel.labelDefendGuildName.text);
 				Assert.Equal("2", panel.labelDefendGuildLv.text);
-				Assert.Contains("Post 1 (side 1): Ann Lv.12, renown 300", Rows(panel.strongholdList));
-				Assert.Equal(10, Rows(panel.strongholdList).Count);
+				Assert.Equal(new List<string> { "Post 1 (side 1): Ann Lv.12, renown 300" }, Rows(panel.strongholdList));
 				Assert.InRange(guild.warDeltaTime, 350u, 360u);
 				Assert.Equal(PanelGuild.TimeText(guild.warDeltaTime), panel.labelWarTime.text);
 			}
@@ -260,13 +282,28 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void TheTimersCountedDownByPlayerAreShownEachFrame()
+		public void TheTimersAreShownFromTheFirstSyncAndEachFrame()
 		{
 			using (new TestScene())
 			{
 				Main.gPlayer.gAccount = new RTPAccount();
-				SyncGuild();
+				// A sync with a buff an hour from its end and a war that began 4 minutes ago.
+				Send(RPC_Player_Enum.RPC_Player_CB_SynGuild, p =>
+				{
+					p.Write((ushort)RPC_RTPGuild_Enum.RTPGuild_CLASSID);
+					p.Write(OWN_NET_ID);
+					p.Write(TestScene.Mask(1, 9, 23));
+					p.Write(77u);
+					p.Write(2u);
+					p.Write(UnixNow(3600));
+					p.Write(UnixNow(-240));
+				});
 				RTPGuild guild = Main.gPlayer.gGuild;
+				Assert.InRange(guild.effectEndDeltaTime, 3590u, 3600u);
+				Assert.InRange(guild.warDeltaTime, 350u, 360u);
+				Assert.Equal(PanelGuild.TimeText(guild.effectEndDeltaTime), Main.gUIManager.panelGuild.labelBuffTime.text);
+				Assert.Equal(PanelGuild.TimeText(guild.warDeltaTime), Main.gUIManager.panelGuild.labelWarTime.text);
+
 				guild.effectEndDeltaTime = 3;
 				guild.nextBPRecover = 5;
 				guild.warDeltaTime = 10;
@@ -488,14 +525,15 @@ namespace Game.Tests
 		{
 			using (new TestScene())
 			{
+				// The whole shop is listed; only Copper Stamp has a cooldown.
 				Send(RPC_Player_Enum.RPC_Player_CB_SynGuildItemList, p =>
 				{
-					p.Write(new List<uint> { 3002, 3004 });
-					p.Write(new List<uint> { 0, 600 });
+					p.Write(new List<uint> { 3004 });
+					p.Write(new List<uint> { 600 });
 				});
 				SyncGuild();
 				Transform items = Main.gUIManager.panelGuild.pageStore.itemList;
-				Assert.Equal(new List<string> { "Stamina Potion cooldown 00:00:00", "Copper Stamp cooldown 00:10:00" }, Rows(items));
+				Assert.Equal(new List<string> { "Stamina Potion: price 50, guild Lv.1", "Copper Stamp: price 200, guild Lv.2, cooldown 00:10:00" }, Rows(items));
 
 				// Bronze Sword (type 1) comes as an item card, Allwyn Card (type 4) as a stack
 				// item, and id type 1 is a partner card.
@@ -507,7 +545,7 @@ namespace Game.Tests
 					p.Write(new List<uint> { 2001, 3001, 1001 });
 					p.Write(3600u);
 				});
-				Assert.Equal("Stamina Potion cooldown 01:00:00", Rows(items)[0]);
+				Assert.Equal("Stamina Potion: price 50, guild Lv.1, cooldown 01:00:00", Rows(items)[0]);
 				Assert.Equal(3600u, Main.gPlayer.sGuildItemHisMap[3002]);
 				List<int> types = new List<int>();
 				FieldInfo queue = typeof(PanelPopupGetItemAnim).GetField("queue", BindingFlags.NonPublic | BindingFlags.Instance);
