@@ -67,6 +67,10 @@ public class Main : MonoBehaviour
 		{
 			gPlayerStatus = PlayerStatusEnum.InConnect;
 		}
+		else
+		{
+			ShowPopUpBox(gGlobal.gCSVManager.m_stringTableData.Get("MSG_SERVER_OFF"), (int)PopupMessageReason.SERVER_OFF, null);
+		}
 	}
 
 	void Update()

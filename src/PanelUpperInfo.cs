@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The account bar at the top of the screen: name, level, exp, money, food and command with their
-/// bars, and the recovery speed-up. The account's update hooks set single labels; RefreshMenu
-/// fills them all from the account the player holds, in the same formats.
+/// bars, the recovery countdowns and the recovery speed-up. The account's update hooks set single
+/// labels; RefreshMenu fills them all from the account the player holds, in the same formats.
 /// </summary>
 public class PanelUpperInfo : MonoBehaviour
 {
@@ -19,6 +19,21 @@ public class PanelUpperInfo : MonoBehaviour
 	public UISlider commandSlider;
 	public UILabel speedupFoodLabel;
 	public UILabel speedupCommandLabel;
+	public UILabel recoveryFoodLabel;
+	public UILabel recoveryCommandLabel;
+
+	/// <summary>
+	/// Player.Update counts the recovery timers down, so they are shown again each frame.
+	/// </summary>
+	void Update()
+	{
+		RTPAccount account = Main.gPlayer.gAccount;
+		if (account != null)
+		{
+			recoveryFoodLabel.text = PanelGuild.TimeText(account.nextFoodRecovery);
+			recoveryCommandLabel.text = PanelGuild.TimeText(account.nextCommandRecovery);
+		}
+	}
 
 	public void RefreshMenu()
 	{

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The UI root's script: one field per panel (and per panel's GameObject where the code shows or
-/// hides it), filled by the scene, and the flags the handlers share.
+/// hides it), filled by the scene, the flags the handlers share, and the message line.
 /// </summary>
 public class UIManager : MonoBehaviour
 {
@@ -81,11 +81,42 @@ public class UIManager : MonoBehaviour
 	public PanelPopUpBox panelPopUpBox;
 	public PanelPopupGetItemAnim panelPopupGetItemAnim;
 	public GameObject panellAllBattleGO;
+	/// <summary>
+	/// The scrolling message line, which shows the server's broadcasts.
+	/// </summary>
+	public UILabel labelHorseLight;
 
 	/// <summary>
 	/// The main panel on screen, which SwapPanel hides when it shows another.
 	/// </summary>
 	private GameObject currentPanelGO;
+	/// <summary>
+	/// When the message line shows its next message, and the count of looping ones shown so far.
+	/// </summary>
+	private float nextHorseLightTime;
+	private int horseLightLoopIndex;
+
+	/// <summary>
+	/// Every three seconds the message line shows the next one-shot broadcast, taking it off
+	/// horseLightMsgList; when there is none, the next of horseLightMsgListLoop, over and over.
+	/// </summary>
+	void Update()
+	{
+		if (Time.time < nextHorseLightTime)
+		{
+			return;
+		}
+		nextHorseLightTime = Time.time + 3;
+		if (Main.gGlobal.horseLightMsgList.Count > 0)
+		{
+			labelHorseLight.text = Main.gGlobal.horseLightMsgList[0];
+			Main.gGlobal.horseLightMsgList.RemoveAt(0);
+		}
+		else if (Main.gGlobal.horseLightMsgListLoop.Count > 0)
+		{
+			labelHorseLight.text = Main.gGlobal.horseLightMsgListLoop[horseLightLoopIndex++ % Main.gGlobal.horseLightMsgListLoop.Count];
+		}
+	}
 
 	public void SwapPanel(GameObject panelGO)
 	{

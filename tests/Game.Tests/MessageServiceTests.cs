@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Dradenia.Network;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -33,6 +34,23 @@ namespace Game.Tests
 				ReceiveMessages(new List<string> { "d", "e" }, new List<ushort> { 1, 5 });
 				Assert.Equal(new List<string> { "b", "d" }, Main.gGlobal.horseLightMsgListLoop);
 				Assert.Equal(new List<string> { "c", "e" }, Main.gGlobal.horseLightMsgList);
+			}
+		}
+
+		[Fact]
+		public void TheMessageLineShowsOneShotBroadcastsOnceThenStepsThroughTheLoop()
+		{
+			using (TestScene scene = new TestScene())
+			{
+				ReceiveMessages(new List<string> { "loop a", "once", "loop b" }, new List<ushort> { 1, 2, 1 });
+				List<string> shown = new List<string>();
+				for (int i = 0; i < 4; i++)
+				{
+					EngineLoop.RunFrame(3f);
+					shown.Add(scene.ui.labelHorseLight.text);
+				}
+				Assert.Equal(new List<string> { "once", "loop a", "loop b", "loop a" }, shown);
+				Assert.Empty(Main.gGlobal.horseLightMsgList);
 			}
 		}
 

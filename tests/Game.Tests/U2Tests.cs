@@ -270,6 +270,30 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AClickedProductAsksTheAppStoreAndOnlyAPaidOneIsSentWithItsReceipt()
+		{
+			using (TestScene scene = new TestScene())
+			{
+				ChargeShopList(1);
+				Click("chargeShop1");
+				Assert.Equal("The purchase was not completed.", Popup(scene));
+
+				// The unpaid click sent nothing, so the paid one is the first packet the server reads.
+				AppStoreBilling.PayNext("receipt-1", "USD");
+				Click("chargeShop1");
+				PacketBuff sent = scene.NextSent();
+				Assert.Equal((ushort)RPC_MessageService_Enum.RPC_MessageService_CL_BuyIAP, sent.rpcID);
+				string key = null, receipt = null, currency = null;
+				byte iapType = 9;
+				sent.Read(ref key);
+				sent.Read(ref iapType);
+				sent.Read(ref receipt);
+				sent.Read(ref currency);
+				Assert.Equal(new[] { "iap", "receipt-1", "USD" }, new[] { key, receipt, currency });
+			}
+		}
+
+		[Fact]
 		public void CopperShopListsCooldownsBuysAndSells()
 		{
 			using (TestScene scene = new TestScene())
