@@ -327,6 +327,7 @@ public class Main : MonoBehaviour
 		gUIManager.panelIntensifyAnimGO.SetActive(true);
 		// The one result panel is reused: each result starts again from its first state (0).
 		gUIManager.panelIntensifyAnim.animState = 0;
+		gUIManager.panelIntensity.isTransformAwakeCard = isTransformAwake;
 		gUIManager.panelIntensifyAnim.Play(type, card, orgInfo, lastInfo, isGreatSuccess);
 	}
 

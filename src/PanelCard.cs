@@ -40,19 +40,20 @@ public class PanelCard : MonoBehaviour
 	public void RefreshMenu(int page)
 	{
 		string format = Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CARD_LIST_ROW");
-		List<string> cards = new List<string>();
+		// Each row: its object name, its text and the card it picks.
+		List<(string name, string text, RTPPartner partner, RTPItem item)> cards = new List<(string, string, RTPPartner, RTPItem)>();
 		foreach (RTPPartner partner in Main.gPlayer.sPartnerMap.Values)
 		{
 			if (targetPartnerId == 0 || (partner.partner_id == targetPartnerId && partner.UID != targetUID))
 			{
-				cards.Add(string.Format(format, partner.partnerCsvInfo.Char_Name, partner.LV));
+				cards.Add(("card" + partner.UID, string.Format(format, partner.partnerCsvInfo.Char_Name, partner.LV), partner, null));
 			}
 		}
 		if (targetPartnerId == 0)
 		{
 			foreach (RTPItem item in Main.gPlayer.sItemMap.Values)
 			{
-				cards.Add(string.Format(format, item.itemCsvInfo.Name, item.LV));
+				cards.Add(("card" + item.UID, string.Format(format, item.itemCsvInfo.Name, item.LV), null, item));
 			}
 		}
 		int pages = Math.Max(1, (cards.Count + CARDS_PER_PAGE - 1) / CARDS_PER_PAGE);
@@ -61,9 +62,19 @@ public class PanelCard : MonoBehaviour
 		Common.DestroyChildren(cardList.transform);
 		for (int i = (curPage - 1) * CARDS_PER_PAGE; i < Math.Min(cards.Count, curPage * CARDS_PER_PAGE); i++)
 		{
-			Common.AddLabelRow(cardList.transform, "card", cards[i]);
+			(string name, string text, RTPPartner partner, RTPItem item) card = cards[i];
+			Common.AddLabelRow(cardList.transform, card.name, card.text).gameObject.AddComponent<GOButton>().onButtonClick = () => PickCard(card.partner, card.item);
 		}
 		UpdateMaxSlotText();
+	}
+
+	/// <summary>
+	/// A clicked row's card goes to the intensify page, and the list back to the panel that opened it.
+	/// </summary>
+	private void PickCard(RTPPartner partner, RTPItem item)
+	{
+		Main.gUIManager.panelIntensity.PickCard(partner, item);
+		Main.gUIManager.SwapPanel(preUIPanel);
 	}
 
 	/// <summary>

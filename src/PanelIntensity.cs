@@ -8,10 +8,37 @@ public class PanelIntensity : MonoBehaviour
 {
 	public SingleCard mainCard;
 	public SingleCard sacrificeCard;
+	public UILabel labelGreatSuccessEvent;
 	/// <summary>
 	/// Set while the main card is up for a transform awake, whose result has a second page.
 	/// </summary>
 	public bool isTransformAwakeCard;
+	/// <summary>
+	/// The scene's main card slot; mainCard stays null until a card is chosen into it.
+	/// </summary>
+	private SingleCard mainCardSlot;
+
+	void Awake()
+	{
+		mainCardSlot = mainCard;
+		mainCard = null;
+	}
+
+	/// <summary>
+	/// A card picked from the card list: the main card while there is none, else the sacrifice.
+	/// </summary>
+	public void PickCard(RTPPartner partnerInfo, RTPItem itemInfo)
+	{
+		if (mainCard != null)
+		{
+			ChangeSacrificeCard(partnerInfo, itemInfo);
+			return;
+		}
+		mainCard = mainCardSlot;
+		mainCard.partnerInfo = partnerInfo;
+		mainCard.ItemInfo = itemInfo;
+		mainCard.showOutlook();
+	}
 
 	/// <summary>
 	/// Puts a partner or an item card in the sacrifice slot; both null empty it.
@@ -32,5 +59,35 @@ public class PanelIntensity : MonoBehaviour
 		Main.gUIManager.panelIntensifyAnimGO.SetActive(false);
 		ChangeSacrificeCard(null, null);
 		mainCard.needUpdate = true;
+	}
+
+	/// <summary>
+	/// While open the page follows the events' start and end. The host and the tests build the
+	/// scene before Main starts, so when the page first opens Main may not have made gGlobal yet.
+	/// </summary>
+	void OnEnable()
+	{
+		Player.gameEventStartEvent += ShowGreatSuccessEvent;
+		Player.gameEventEndEvent += ShowGreatSuccessEvent;
+		if (Main.gGlobal != null)
+		{
+			ShowGreatSuccessEvent((uint)RTPEventType.RTPEventType_GreatSuccessUp);
+		}
+	}
+
+	void OnDisable()
+	{
+		Player.gameEventStartEvent -= ShowGreatSuccessEvent;
+		Player.gameEventEndEvent -= ShowGreatSuccessEvent;
+	}
+
+	/// <summary>
+	/// Any event's start or end shows again whether the great-success event, the one intensifying
+	/// concerns, runs.
+	/// </summary>
+	private void ShowGreatSuccessEvent(uint eventType)
+	{
+		bool running = Main.gPlayer.isEventProcessing((uint)RTPEventType.RTPEventType_GreatSuccessUp);
+		labelGreatSuccessEvent.text = running ? Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_EVENT_GREAT_SUCCESS_UP") : string.Empty;
 	}
 }

@@ -360,7 +360,7 @@ namespace Game.Tests
 				partner.partner_id = 1001;
 				partner.LV = 4;
 				partner.ReloadPartnerCard();
-				ui.panelIntensity.mainCard.partnerInfo = partner;
+				ui.panelIntensity.PickCard(partner, null);
 				ui.panelIntensity.ChangeSacrificeCard(partner, null);
 
 				UpgradeResult(RPC_Player_Enum.RPC_Player_CB_AwakeCard, false);

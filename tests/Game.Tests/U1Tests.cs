@@ -243,8 +243,8 @@ namespace Game.Tests
 				RTPPartner partner = new RTPPartner();
 				partner.partner_id = 1001;
 				partner.ReloadPartnerCard();
-				scene.ui.panelIntensity.mainCard.partnerInfo = partner;
-				scene.ui.panelIntensity.isTransformAwakeCard = true;
+				// The result itself marks the main card as up for a transform awake.
+				scene.ui.panelIntensity.PickCard(partner, null);
 				Send(RPC_Player_Enum.RPC_Player_CB_TransformAwakeCard, p =>
 				{
 					foreach (uint partnerID in new uint[] { 1001, 1003 })
@@ -275,7 +275,41 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void SacrificeButtonListsTheOtherCardsOfTheMainPartner()
+		public void TheIntensifyPageShowsTheGreatSuccessEventWhileItRuns()
+		{
+			using (TestScene scene = new TestScene())
+			{
+				const uint now = 1797120000;
+				Main.SetServerTime(now);
+				Main.gPlayer.gAccount = new RTPAccount();
+				Send(RPC_Player_Enum.RPC_Player_CB_SynEventTime, p =>
+				{
+					p.Write(new List<ushort> { (ushort)RTPEventType.RTPEventType_GreatSuccessUp });
+					p.Write(new List<uint> { now + 10 });
+					p.Write(new List<uint> { now + 20 });
+				});
+				UILabel label = scene.ui.panelIntensity.labelGreatSuccessEvent;
+				Assert.Equal(string.Empty, label.text);
+
+				// Player.Update checks the events once a whole second has passed.
+				Main.SetServerTime(now + 15);
+				EngineLoop.RunFrame(2f);
+				EngineLoop.RunFrame(2f);
+				Assert.Equal(Text("MSG_EVENT_GREAT_SUCCESS_UP"), label.text);
+				Main.SetServerTime(now + 25);
+				EngineLoop.RunFrame(2f);
+				Assert.Equal(string.Empty, label.text);
+
+				// Opened while the event runs, the page shows it at once.
+				scene.ui.panelIntensityGO.SetActive(false);
+				Main.SetServerTime(now + 15);
+				scene.ui.panelIntensityGO.SetActive(true);
+				Assert.Equal(Text("MSG_EVENT_GREAT_SUCCESS_UP"), label.text);
+			}
+		}
+
+		[Fact]
+		public void CardRowsPickTheMainCardThenASacrificeFromTheOtherCardsOfItsPartner()
 		{
 			using (TestScene scene = new TestScene())
 			{
@@ -287,9 +321,14 @@ namespace Game.Tests
 					Partner(p, 3, 1003);
 					p.Write(false);
 				});
-				scene.ui.panelIntensity.mainCard.partnerInfo = Main.gPlayer.sPartnerMap[1];
 				GameObject button = new GameObject("ButtonSelectOblationCard");
 				button.AddComponent<ButtonSelectOblationCard>();
+				scene.ui.panelCard.Refresh();
+				// Before a main card is chosen the click does nothing: the full list stays.
+				button.SendMessage("OnClick");
+				Assert.Equal(3, Rows(scene.ui.panelCard.cardList).Count);
+				GameObject.Find("card1").SendMessage("OnClick");
+				Assert.Equal("Aldric", scene.ui.panelIntensity.mainCard.labelName.text);
 				button.SendMessage("OnClick");
 				EngineLoop.RunFrame();
 
@@ -298,6 +337,11 @@ namespace Game.Tests
 				Assert.Equal(string.Format(Text("MSG_CARD_LIST_SELECT"), 2), scene.ui.panelCard.labelSelect.text);
 				Assert.Equal(string.Format(Text("MSG_CARD_LIST_PAGE"), 1, 1), scene.ui.panelCard.labelPage.text);
 				Assert.Same(scene.ui.panelIntensityGO, scene.ui.panelCard.preUIPanel);
+				GameObject.Find("card2").SendMessage("OnClick");
+				Assert.Equal("Aldric", scene.ui.panelIntensity.sacrificeCard.labelName.text);
+				Assert.Same(Main.gPlayer.sPartnerMap[2], scene.ui.panelIntensity.sacrificeCard.partnerInfo);
+				Assert.False(scene.ui.panelCardGO.activeSelf);
+				Assert.True(scene.ui.panelIntensityGO.activeSelf);
 			}
 		}
 
