@@ -114,15 +114,23 @@ public class PanelGuild : MonoBehaviour
 		memberRows.Clear();
 		foreach (RTPGuildMember member in Main.gPlayer.sGuildMemberMap.Values)
 		{
-			GuildAddMember(member);
+			ShowMemberRow(member);
 		}
 		ShowOwnPost();
+		ShowDefPosts();
+	}
+
+	public void GuildAddMember(RTPGuildMember member)
+	{
+		ShowMemberRow(member);
+		ShowOwnPost();
+		ShowDefPosts();
 	}
 
 	/// <summary>
 	/// Adds the member's row, or shows the member again when the row is there.
 	/// </summary>
-	public void GuildAddMember(RTPGuildMember member)
+	private void ShowMemberRow(RTPGuildMember member)
 	{
 		UILabel row;
 		if (memberRows.TryGetValue(member.memberUID, out row))
@@ -133,8 +141,6 @@ public class PanelGuild : MonoBehaviour
 		{
 			memberRows.Add(member.memberUID, Common.AddLabelRow(memberList, "member" + member.memberUID, MemberText(member)));
 		}
-		ShowOwnPost();
-		ShowDefPosts();
 	}
 
 	public void GuildDeleteMember(uint memberUID)
