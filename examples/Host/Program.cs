@@ -85,7 +85,7 @@ public static class Program
 				string[] parts = line.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 				if (parts.Length == 3 && parts[0] == "message")
 				{
-					Message(parts[1], parts[2]);
+					Send("message", parts[1], parts[2]);
 				}
 			}
 			EngineLoop.RunFrame(frameTime);
@@ -99,10 +99,9 @@ public static class Program
 	/// </summary>
 	private static void Click(GameObject uiRoot, string name)
 	{
-		GameObject target = GameObject.Find(name);
-		if (target == null && (name == "ButtonSelectOblationCard" || name == "SelectThisChar"))
+		if (GameObject.Find(name) == null && (name == "ButtonSelectOblationCard" || name == "SelectThisChar"))
 		{
-			target = new GameObject(name);
+			GameObject target = new GameObject(name);
 			target.transform.parent = uiRoot.transform;
 			if (name == "ButtonSelectOblationCard")
 			{
@@ -113,12 +112,7 @@ public static class Program
 				target.AddComponent<SelectThisChar>();
 			}
 		}
-		if (target == null)
-		{
-			Console.Error.WriteLine("click: no active object named " + name);
-			return;
-		}
-		target.SendMessage("OnClick");
+		Send("click", name, "OnClick");
 	}
 
 	/// <summary>
@@ -136,14 +130,15 @@ public static class Program
 	}
 
 	/// <summary>
-	/// Sends the named message to the named active object.
+	/// Sends the named message to the named active object; command names the input line in the
+	/// error when there is none.
 	/// </summary>
-	private static void Message(string name, string methodName)
+	private static void Send(string command, string name, string methodName)
 	{
 		GameObject target = GameObject.Find(name);
 		if (target == null)
 		{
-			Console.Error.WriteLine("message: no active object named " + name);
+			Console.Error.WriteLine(command + ": no active object named " + name);
 			return;
 		}
 		target.SendMessage(methodName);
