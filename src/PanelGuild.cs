@@ -124,7 +124,7 @@ public class PanelGuild : MonoBehaviour
 	{
 		ShowMemberRow(member);
 		ShowOwnPost();
-		ShowDefPosts();
+		ShowDefPosts(member);
 	}
 
 	/// <summary>
@@ -375,16 +375,17 @@ public class PanelGuild : MonoBehaviour
 	}
 
 	/// <summary>
-	/// One row per defence post a member holds (the guild's memberDefPosts), in post order. A member
-	/// not yet in sGuildMemberMap, as while the members are synced, gets its row once added.
+	/// One row per defence post a member holds (the guild's memberDefPosts), in post order. The
+	/// member being added (out of sGuildMemberMap while it is synced) is taken from added; any
+	/// other member not in sGuildMemberMap gets its row once added.
 	/// </summary>
-	private void ShowDefPosts()
+	private void ShowDefPosts(RTPGuildMember added = null)
 	{
 		Common.DestroyChildren(defPostList);
 		foreach (KeyValuePair<uint, int> post in Main.gPlayer.gGuild.memberDefPosts.OrderBy(p => p.Value))
 		{
-			RTPGuildMember member;
-			if (Main.gPlayer.sGuildMemberMap.TryGetValue(post.Key, out member))
+			RTPGuildMember member = added != null && added.memberUID == post.Key ? added : null;
+			if (member != null || Main.gPlayer.sGuildMemberMap.TryGetValue(post.Key, out member))
 			{
 				Common.AddLabelRow(defPostList, "defPost" + post.Value, string.Format(Text("MSG_GUILD_DEF_POST_ROW"), post.Value, member.nickName));
 			}

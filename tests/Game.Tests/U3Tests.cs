@@ -180,6 +180,10 @@ namespace Game.Tests
 				});
 				Assert.Equal(new List<string> { "Post 3: m3", "Post 7: m2" }, Rows(panel.defPostList));
 
+				// An update of m3 (out of the member map while it is handed on) moves it to post 6.
+				SyncMembers(1, new uint[] { 3, 1, 7, 6 });
+				Assert.Equal(new List<string> { "Post 6: m3", "Post 7: m2" }, Rows(panel.defPostList));
+
 				// The player becomes assistant: the own row is shown again, not added.
 				SyncMembers(1, new uint[] { 1, 1, 55, 0 });
 				Assert.Contains("m1 (Assistant) contribution 55", Rows(panel.memberList));
