@@ -628,7 +628,7 @@ public class PanelIntensifyAnim : MonoBehaviour
 
         // A skill counts as changed only when both IDs resolve to skill rows and the IDs differ.
         bool isAwaked = (skillCSVInfo != null && newSkillCSVInfo != null) && (oldSkillID != newSkillID) ? true : false;
-        set3PartnerNewSkills[index].color = isAwaked ? Color.white : new Color(255f / 255f, 212f / 255f, 0f / 255f);
+        set3PartnerNewSkills[index].color = isAwaked ? new Color(255f / 255f, 212f / 255f, 0f / 255f) : Color.white;
     }
 
     private void SetTransformAwakePartnerSkill(int index, uint oldSkillID, uint newSkillID)
@@ -645,8 +645,7 @@ public class PanelIntensifyAnim : MonoBehaviour
             set4PartnerNew[index].text = newSkillCSVInfo.Skill_Name;
         }
 
-        // Here the colours are the other way round from SetAwakePartnerSkill: changed skills are
-        // drawn in gold.
+        // As in SetAwakePartnerSkill, changed skills are drawn in gold.
         bool isAwaked = (skillCSVInfo != null && newSkillCSVInfo != null) && (oldSkillID != newSkillID) ? true : false;
         set4PartnerNew[index].color = isAwaked ? new Color(255f / 255f, 212f / 255f, 0f / 255f) : Color.white;
     }

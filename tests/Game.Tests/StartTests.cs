@@ -336,7 +336,8 @@ namespace Game.Tests
 					p.Write((ushort)RPC_UpgradeInfo_Enum.UpgradeInfo_CLASSID);
 					p.Write(netID);
 					p.Write(TestScene.Mask(1, 2, 3, 4));
-					p.Write(1001u);
+					// From Aldric (1001) to Mirela (1003), whose first two skills differ.
+					p.Write(netID == 800 ? 1001u : 1003u);
 					p.Write((ushort)(netID - 797));
 					p.Write(10u);
 					p.Write(100u);
@@ -368,6 +369,9 @@ namespace Game.Tests
 				Assert.Equal(5, anim.shareScript.rewardID);
 				Assert.Equal(partner.partnerCsvInfo.Char_Name, anim.mainCard.labelName.text);
 				Assert.False(anim.shareButtonGO.activeSelf);
+				// A changed skill is drawn in gold; a row with no skill on either side stays white.
+				Assert.Equal(new Color(1f, 212f / 255f, 0f), anim.set3PartnerNewSkills[0].color);
+				Assert.Equal(Color.white, anim.set3PartnerNewSkills[2].color);
 
 				// Composite -> info -> waiting, where an awake offers the share button.
 				anim.gameObject.SendMessage("OnClick");
