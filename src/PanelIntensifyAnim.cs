@@ -568,6 +568,13 @@ public class PanelIntensifyAnim : MonoBehaviour
             // INT and army size in rows 3 to 5. dataType 1 is the skill page.
             if (dataType == 0)
             {
+                // The skill page of an earlier result leaves its captions in rows 0 to 4, so the
+                // attribute captions are written again.
+                set4TransformAwakeHeaders[0].text = Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_INTENSIFY_RESULT_GROUPS_HEADER");
+                set4TransformAwakeHeaders[1].text = Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHANGE_NAME_ATTR_HEADER");
+                set4TransformAwakeHeaders[2].text = Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHANGE_NAME_ARMY_TYPE_HEADER");
+                set4TransformAwakeHeaders[3].text = Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_INTENSIFY_RESULT_STR_HEADER");
+                set4TransformAwakeHeaders[4].text = Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_INTENSIFY_RESULT_INT_HEADER");
                 SetTransformAwakePartnerAttr(previousCSVInfo, partnerCsvInfo);
                 set4PartnerOld[3].text      = orgInfoPack.base_STR > 0  ? orgInfoPack.base_STR.ToString() : "--";
                 set4PartnerNew[3].text      = lastInfoPack.base_STR > 0 ? lastInfoPack.base_STR.ToString() : "--";

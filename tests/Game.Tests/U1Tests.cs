@@ -245,7 +245,7 @@ namespace Game.Tests
 				partner.ReloadPartnerCard();
 				// The result itself marks the main card as up for a transform awake.
 				scene.ui.panelIntensity.PickCard(partner, null);
-				Send(RPC_Player_Enum.RPC_Player_CB_TransformAwakeCard, p =>
+				Action result = () => Send(RPC_Player_Enum.RPC_Player_CB_TransformAwakeCard, p =>
 				{
 					foreach (uint partnerID in new uint[] { 1001, 1003 })
 					{
@@ -256,6 +256,7 @@ namespace Game.Tests
 						p.Write(partnerID == 1001 ? 0u : 900u);
 					}
 				});
+				result();
 				PanelIntensifyAnim anim = scene.ui.panelIntensifyAnim;
 				Assert.Equal(new[] { "Southern League", "Healer", "Archers", "100", "900", "--" },
 							 new[] { anim.set4PartnerNew[0].text, anim.set4PartnerNew[1].text, anim.set4PartnerNew[2].text,
@@ -271,6 +272,11 @@ namespace Game.Tests
 				Assert.True(anim.shareButtonGO.activeSelf);
 				anim.gameObject.SendMessage("OnClick");
 				Assert.False(scene.ui.panelIntensifyAnimGO.activeSelf);
+
+				// The next result's first page has its attribute captions again.
+				result();
+				Assert.Equal(new[] { Text("MSG_INTENSIFY_RESULT_GROUPS_HEADER"), Text("MSG_INTENSIFY_RESULT_INT_HEADER") },
+							 new[] { anim.set4TransformAwakeHeaders[0].text, anim.set4TransformAwakeHeaders[4].text });
 			}
 		}
 
