@@ -13,7 +13,7 @@ namespace Game.Tests
 	/// The battle scene, the boss, dungeon and country war panels, fed through Player's handlers as
 	/// the server would feed them.
 	/// </summary>
-	public class U4Tests
+	public class BattleAndCountryWarPanelTests
 	{
 		private static void Send(P id, Action<PacketBuff> write)
 		{

@@ -13,7 +13,7 @@ namespace Game.Tests
 	/// The guild panels, fed through Player's guild handlers and RTPGuild's hooks as the server
 	/// would feed them.
 	/// </summary>
-	public class U3Tests
+	public class GuildPanelTests
 	{
 		private const uint OWN_NET_ID = 9100;
 

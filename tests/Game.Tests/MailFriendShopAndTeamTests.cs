@@ -11,7 +11,7 @@ namespace Game.Tests
 	/// Mail, friends, the two shops and the team formations, fed through Player's handlers and the
 	/// net objects' hooks as the server would feed them.
 	/// </summary>
-	public class U2Tests
+	public class MailFriendShopAndTeamTests
 	{
 		private static void Send(RPC_Player_Enum id, Action<PacketBuff> write)
 		{

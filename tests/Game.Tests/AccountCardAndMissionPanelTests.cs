@@ -11,7 +11,7 @@ namespace Game.Tests
 	/// The account bar, cards, PK, missions, tutorial and reward panels, fed through Player's
 	/// handlers as the server's packets reach them.
 	/// </summary>
-	public class U1Tests
+	public class AccountCardAndMissionPanelTests
 	{
 		private static void Send(RPC_Player_Enum rpcID, Action<PacketBuff> write)
 		{
