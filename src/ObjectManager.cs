@@ -13,7 +13,7 @@ public abstract class RTPCountryWarCityStatus_Client : NetObject
 	/// </summary>
 	public RTPCountryWarCityStatus_Client()
 	{
-		classId = 22000;
+		classId = (ushort)RPC_RTPCountryWarCityStatus_Enum.RTPCountryWarCityStatus_CLASSID;
 	}
 
 	/// <summary>
@@ -569,7 +569,7 @@ public abstract class RTPCountryWarCity_Client : NetObject
 {
 	public RTPCountryWarCity_Client()
 	{
-		classId = 22200;
+		classId = (ushort)RPC_RTPCountryWarCity_Enum.RTPCountryWarCity_CLASSID;
 	}
 
 	public uint cityId
@@ -823,7 +823,7 @@ public abstract class RTPCountryWarRandomEnemyRecord_Client : NetObject
 {
 	public RTPCountryWarRandomEnemyRecord_Client()
 	{
-		classId = 22500;
+		classId = (ushort)RPC_RTPCountryWarRandomEnemyRecord_Enum.RTPCountryWarRandomEnemyRecord_CLASSID;
 	}
 
 	public uint randomEnemyUID
@@ -1071,7 +1071,7 @@ public abstract class RTPCountryWarRandomEnemy_Client : NetObject
 {
 	public RTPCountryWarRandomEnemy_Client()
 	{
-		classId = 22400;
+		classId = (ushort)RPC_RTPCountryWarRandomEnemy_Enum.RTPCountryWarRandomEnemy_CLASSID;
 	}
 
 	public uint UID
@@ -1366,7 +1366,7 @@ public abstract class RTPCountryWarRank_Client : NetObject
 {
 	public RTPCountryWarRank_Client()
 	{
-		classId = 31400;
+		classId = (ushort)RPC_RTPCountryWarRank_Enum.RTPCountryWarRank_CLASSID;
 	}
 
 	public string name
@@ -1494,7 +1494,7 @@ public abstract class RTPCountryWarReserveAndSupply_Client : NetObject
 {
 	public RTPCountryWarReserveAndSupply_Client()
 	{
-		classId = 22100;
+		classId = (ushort)RPC_RTPCountryWarReserveAndSupply_Enum.RTPCountryWarReserveAndSupply_CLASSID;
 	}
 
 	public uint guildId

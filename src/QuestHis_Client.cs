@@ -9,7 +9,7 @@ public abstract class QuestHis_Client : NetObject
 
     public QuestHis_Client()
     {
-        classId = 20500;
+        classId = (ushort)RPC_QuestHis_Enum.QuestHis_CLASSID;
     }
     public uint char_id
     {

@@ -10,7 +10,7 @@ public abstract class RTPAccount_Client : NetObject
 
     public RTPAccount_Client()
     {
-        classId = 20000;
+        classId = (ushort)RPC_RTPAccount_Enum.RTPAccount_CLASSID;
     }
     /// <summary>
     /// Setters change only this local copy and send nothing. The next UP_STATE carrying the same

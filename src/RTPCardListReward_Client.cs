@@ -9,7 +9,7 @@ public abstract class RTPCardListReward_Client : NetObject
 
     public RTPCardListReward_Client()
     {
-        classId = 20900;
+        classId = (ushort)RPC_RTPCardListReward_Enum.RTPCardListReward_CLASSID;
     }
     public uint char_id
     {

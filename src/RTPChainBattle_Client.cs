@@ -6,7 +6,7 @@ public abstract class RTPChainBattle_Client : Dradenia.Network.NetObject
 {
     public RTPChainBattle_Client()
     {
-        classId = 21900;
+        classId = (ushort)RPC_RTPChainBattle_Enum.RTPChainBattle_CLASSID;
     }
 
     /// <summary>
@@ -115,8 +115,8 @@ public abstract class RTPChainBattle_Client : Dradenia.Network.NetObject
     /// </summary>
     public static int _AddRpcEnum()
     {
-        Main.gGlobal.gSecretMap[(ushort) 21974] = 368320418;
-        Main.gGlobal.gSecretMap[(ushort) 21981] = 1231837485;
+        Main.gGlobal.gSecretMap[(ushort)RPC_RTPChainBattle_Enum.RPC_RTPChainBattle_UP_STATE] = 368320418;
+        Main.gGlobal.gSecretMap[(ushort)RPC_RTPChainBattle_Enum.RPC_RTPChainBattle_REQ_STATE] = 1231837485;
         return 0;
     }
 

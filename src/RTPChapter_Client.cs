@@ -6,7 +6,7 @@ public abstract class RTPChapter_Client : Dradenia.Network.NetObject
 {
     public RTPChapter_Client()
     {
-        classId = 20700;
+        classId = (ushort)RPC_RTPChapter_Enum.RTPChapter_CLASSID;
     }
 
     public uint char_id
@@ -35,8 +35,8 @@ public abstract class RTPChapter_Client : Dradenia.Network.NetObject
 
     public static int _AddRpcEnum()
     {
-        Main.gGlobal.gSecretMap[(ushort) 20737] = 1217929534;
-        Main.gGlobal.gSecretMap[(ushort) 20701] = 1183926084;
+        Main.gGlobal.gSecretMap[(ushort)RPC_RTPChapter_Enum.RPC_RTPChapter_UP_STATE] = 1217929534;
+        Main.gGlobal.gSecretMap[(ushort)RPC_RTPChapter_Enum.RPC_RTPChapter_REQ_STATE] = 1183926084;
         return 0;
     }
 

@@ -6,7 +6,7 @@ public abstract class RTPChargeShop_Client : Dradenia.Network.NetObject
 {
     public RTPChargeShop_Client()
     {
-        classId = 31000;
+        classId = (ushort)RPC_RTPChargeShop_Enum.RTPChargeShop_CLASSID;
     }
 
     public uint chargebox_ListID
@@ -145,8 +145,8 @@ public abstract class RTPChargeShop_Client : Dradenia.Network.NetObject
     /// </summary>
     public static int _AddRpcEnum()
     {
-        Main.gGlobal.gSecretMap[(ushort) 31141] = 395858590;
-        Main.gGlobal.gSecretMap[(ushort) 31002] = 494020399;
+        Main.gGlobal.gSecretMap[(ushort)RPC_RTPChargeShop_Enum.RPC_RTPChargeShop_UP_STATE] = 395858590;
+        Main.gGlobal.gSecretMap[(ushort)RPC_RTPChargeShop_Enum.RPC_RTPChargeShop_REQ_STATE] = 494020399;
         return 0;
     }
 

@@ -8,7 +8,7 @@ public abstract class RTPCopperShop_Client : Dradenia.Network.NetObject
 {
     public RTPCopperShop_Client()
     {
-        classId = 31200;
+        classId = (ushort)RPC_RTPCopperShop_Enum.RTPCopperShop_CLASSID;
     }
 
     public uint copperbox_ListID
@@ -110,8 +110,8 @@ public abstract class RTPCopperShop_Client : Dradenia.Network.NetObject
     /// </summary>
     public static int _AddRpcEnum()
     {
-        Main.gGlobal.gSecretMap[(ushort) 31376] = 1721135850;
-        Main.gGlobal.gSecretMap[(ushort) 31224] = 1919711124;
+        Main.gGlobal.gSecretMap[(ushort)RPC_RTPCopperShop_Enum.RPC_RTPCopperShop_UP_STATE] = 1721135850;
+        Main.gGlobal.gSecretMap[(ushort)RPC_RTPCopperShop_Enum.RPC_RTPCopperShop_REQ_STATE] = 1919711124;
         return 0;
     }
 

@@ -8,7 +8,7 @@ public abstract class RTPCountryWarCityRecord_Client : Dradenia.Network.NetObjec
 {
     public RTPCountryWarCityRecord_Client()
     {
-        classId = 22300;
+        classId = (ushort)RPC_RTPCountryWarCityRecord_Enum.RTPCountryWarCityRecord_CLASSID;
     }
 
     public uint uid
@@ -94,9 +94,9 @@ public abstract class RTPCountryWarCityRecord_Client : Dradenia.Network.NetObjec
     /// </summary>
     public static int _AddRpcEnum()
     {
-        Main.gGlobal.gSecretMap[(ushort) 22336] =
+        Main.gGlobal.gSecretMap[(ushort)RPC_RTPCountryWarCityRecord_Enum.RPC_RTPCountryWarCityRecord_UP_STATE] =
             1052116919;
-        Main.gGlobal.gSecretMap[(ushort) 22318] =
+        Main.gGlobal.gSecretMap[(ushort)RPC_RTPCountryWarCityRecord_Enum.RPC_RTPCountryWarCityRecord_REQ_STATE] =
             329610694;
         return 0;
     }

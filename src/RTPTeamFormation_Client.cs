@@ -11,7 +11,7 @@ public abstract class RTPTeamFormation_Client : NetObject
   public RTPTeamFormation_Client()
 	{
         // Set in the constructor so the id is in place before any packet is processed.
-        classId = 21800;
+        classId = (ushort)RPC_RTPTeamFormation_Enum.RTPTeamFormation_CLASSID;
 	}
     //单件归属者
     public uint ownerID

@@ -9,7 +9,7 @@ public abstract class StackItem_Client : NetObject
 {
   public StackItem_Client()
 	{
-        classId = 20600;
+        classId = (ushort)RPC_StackItem_Enum.StackItem_CLASSID;
 	}
     //ID
     public uint UID

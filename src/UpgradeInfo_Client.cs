@@ -9,7 +9,7 @@ public abstract class UpgradeInfo_Client : NetObject
 {
   public UpgradeInfo_Client()
 	{
-        classId = 30800;
+        classId = (ushort)RPC_UpgradeInfo_Enum.UpgradeInfo_CLASSID;
 	}
     //伙伴
     public uint partner_id
