@@ -154,7 +154,7 @@ public abstract class Player_Client : NetObject
     /// </summary>
     public override void Process(ushort rpcID, PacketBuff packetBuff)
     {
-        ushort dataLen = 0;
+        ushort objectClassId = 0;
         switch ((RPC_Player_Enum)rpcID)
         {
             case RPC_Player_Enum.RPC_Player_CB_IAPResult:
@@ -188,9 +188,9 @@ public abstract class Player_Client : NetObject
                 break;
             case RPC_Player_Enum.RPC_Player_CB_SynAccount:
                 {
-                    dataLen = 0;
-                    packetBuff.Read(ref dataLen);
-                    NetObject account = NetObject.CreateObject(dataLen);
+                    objectClassId = 0;
+                    packetBuff.Read(ref objectClassId);
+                    NetObject account = NetObject.CreateObject(objectClassId);
                     packetBuff.Read(ref account);
                     this.CB_SynAccount(account);
                 }
@@ -321,9 +321,9 @@ public abstract class Player_Client : NetObject
                     packetBuff.Read(ref iBattleType);
                     string targetNickName = string.Empty;
                     packetBuff.Read(ref targetNickName);
-                    dataLen = 0;
-                    packetBuff.Read(ref dataLen);
-                    NetObject battleResult = NetObject.CreateObject(dataLen);
+                    objectClassId = 0;
+                    packetBuff.Read(ref objectClassId);
+                    NetObject battleResult = NetObject.CreateObject(objectClassId);
                     packetBuff.Read(ref battleResult);
                     uint iBGID = 0;
                     packetBuff.Read(ref iBGID);
@@ -342,9 +342,9 @@ public abstract class Player_Client : NetObject
                 break;
             case RPC_Player_Enum.RPC_Player_CB_PreFightResult:
                 {
-                    dataLen = 0;
-                    packetBuff.Read(ref dataLen);
-                    NetObject RTPPreFightResult = NetObject.CreateObject(dataLen);
+                    objectClassId = 0;
+                    packetBuff.Read(ref objectClassId);
+                    NetObject RTPPreFightResult = NetObject.CreateObject(objectClassId);
                     packetBuff.Read(ref RTPPreFightResult);
                     this.CB_PreFightResult(RTPPreFightResult);
                 }
@@ -409,13 +409,13 @@ public abstract class Player_Client : NetObject
                 break;
             case RPC_Player_Enum.RPC_Player_CB_UpgradeCardResult:
                 {
-                    dataLen = 0;
-                    packetBuff.Read(ref dataLen);
-                    NetObject orgInfo = NetObject.CreateObject(dataLen);
+                    objectClassId = 0;
+                    packetBuff.Read(ref objectClassId);
+                    NetObject orgInfo = NetObject.CreateObject(objectClassId);
                     packetBuff.Read(ref orgInfo);
-                    dataLen = 0;
-                    packetBuff.Read(ref dataLen);
-                    NetObject lastInfo = NetObject.CreateObject(dataLen);
+                    objectClassId = 0;
+                    packetBuff.Read(ref objectClassId);
+                    NetObject lastInfo = NetObject.CreateObject(objectClassId);
                     packetBuff.Read(ref lastInfo);
                     List<uint> nextExpList = new List<uint>();
                     packetBuff.Read(ref nextExpList);
@@ -426,13 +426,13 @@ public abstract class Player_Client : NetObject
                 break;
             case RPC_Player_Enum.RPC_Player_CB_AwakeCard:
                 {
-                    dataLen = 0;
-                    packetBuff.Read(ref dataLen);
-                    NetObject orgInfo = NetObject.CreateObject(dataLen);
+                    objectClassId = 0;
+                    packetBuff.Read(ref objectClassId);
+                    NetObject orgInfo = NetObject.CreateObject(objectClassId);
                     packetBuff.Read(ref orgInfo);
-                    dataLen = 0;
-                    packetBuff.Read(ref dataLen);
-                    NetObject lastInfo = NetObject.CreateObject(dataLen);
+                    objectClassId = 0;
+                    packetBuff.Read(ref objectClassId);
+                    NetObject lastInfo = NetObject.CreateObject(objectClassId);
                     packetBuff.Read(ref lastInfo);
                     this.CB_AwakeCard(orgInfo, lastInfo);
                 }
@@ -700,9 +700,9 @@ public abstract class Player_Client : NetObject
                 break;
             case RPC_Player_Enum.RPC_Player_CB_SynGuild:
                 {
-                    dataLen = 0;
-                    packetBuff.Read(ref dataLen);
-                    NetObject pGuild = NetObject.CreateObject(dataLen);
+                    objectClassId = 0;
+                    packetBuff.Read(ref objectClassId);
+                    NetObject pGuild = NetObject.CreateObject(objectClassId);
                     packetBuff.Read(ref pGuild);
                     this.CB_SynGuild(pGuild);
                 }
@@ -1003,9 +1003,9 @@ public abstract class Player_Client : NetObject
                     packetBuff.Read(ref iCBUID);
                     uint iTotalWave = 0;
                     packetBuff.Read(ref iTotalWave);
-                    dataLen = 0;
-                    packetBuff.Read(ref dataLen);
-                    NetObject battleResult = NetObject.CreateObject(dataLen);
+                    objectClassId = 0;
+                    packetBuff.Read(ref objectClassId);
+                    NetObject battleResult = NetObject.CreateObject(objectClassId);
                     packetBuff.Read(ref battleResult);
                     string targetTeamName = string.Empty;
                     packetBuff.Read(ref targetTeamName);
@@ -1014,13 +1014,13 @@ public abstract class Player_Client : NetObject
                 break;
             case RPC_Player_Enum.RPC_Player_CB_TransformAwakeCard:
                 {
-                    dataLen = 0;
-                    packetBuff.Read(ref dataLen);
-                    NetObject orgInfo = NetObject.CreateObject(dataLen);
+                    objectClassId = 0;
+                    packetBuff.Read(ref objectClassId);
+                    NetObject orgInfo = NetObject.CreateObject(objectClassId);
                     packetBuff.Read(ref orgInfo);
-                    dataLen = 0;
-                    packetBuff.Read(ref dataLen);
-                    NetObject lastInfo = NetObject.CreateObject(dataLen);
+                    objectClassId = 0;
+                    packetBuff.Read(ref objectClassId);
+                    NetObject lastInfo = NetObject.CreateObject(objectClassId);
                     packetBuff.Read(ref lastInfo);
                     this.CB_TransformAwakeCard(orgInfo, lastInfo);
                 }
@@ -1034,19 +1034,19 @@ public abstract class Player_Client : NetObject
                 break;
             case RPC_Player_Enum.RPC_Player_CB_GetCountryWarTownStatusAndReserve:
                 {
-                    dataLen = 0;
-                    packetBuff.Read(ref dataLen);
-                    NetObject reserveResult = NetObject.CreateObject(dataLen);
+                    objectClassId = 0;
+                    packetBuff.Read(ref objectClassId);
+                    NetObject reserveResult = NetObject.CreateObject(objectClassId);
                     packetBuff.Read(ref reserveResult);
-                    dataLen = 0;
-                    packetBuff.Read(ref dataLen);
-                    NetObject attackReserve = NetObject.CreateObject(dataLen);
+                    objectClassId = 0;
+                    packetBuff.Read(ref objectClassId);
+                    NetObject attackReserve = NetObject.CreateObject(objectClassId);
                     packetBuff.Read(ref attackReserve);
                     uint guildScore = 0;
                     packetBuff.Read(ref guildScore);
-                    dataLen = 0;
-                    packetBuff.Read(ref dataLen);
-                    NetObject randomEnemy = NetObject.CreateObject(dataLen);
+                    objectClassId = 0;
+                    packetBuff.Read(ref objectClassId);
+                    NetObject randomEnemy = NetObject.CreateObject(objectClassId);
                     packetBuff.Read(ref randomEnemy);
                     this.CB_GetCountryWarTownStatusAndReserve(reserveResult, attackReserve, guildScore, randomEnemy);
                 }
@@ -1076,9 +1076,9 @@ public abstract class Player_Client : NetObject
                 {
                     byte iResult = 0;
                     packetBuff.Read(ref iResult);
-                    dataLen = 0;
-                    packetBuff.Read(ref dataLen);
-                    NetObject reserve = NetObject.CreateObject(dataLen);
+                    objectClassId = 0;
+                    packetBuff.Read(ref objectClassId);
+                    NetObject reserve = NetObject.CreateObject(objectClassId);
                     packetBuff.Read(ref reserve);
                     uint guildScore = 0;
                     packetBuff.Read(ref guildScore);
@@ -1095,9 +1095,9 @@ public abstract class Player_Client : NetObject
                     packetBuff.Read(ref iBattleType);
                     string targetNickName = string.Empty;
                     packetBuff.Read(ref targetNickName);
-                    dataLen = 0;
-                    packetBuff.Read(ref dataLen);
-                    NetObject battleResult = NetObject.CreateObject(dataLen);
+                    objectClassId = 0;
+                    packetBuff.Read(ref objectClassId);
+                    NetObject battleResult = NetObject.CreateObject(objectClassId);
                     packetBuff.Read(ref battleResult);
                     uint iBGID = 0;
                     packetBuff.Read(ref iBGID);
@@ -1120,9 +1120,9 @@ public abstract class Player_Client : NetObject
                     packetBuff.Read(ref iResult);
                     uint supplyCount = 0;
                     packetBuff.Read(ref supplyCount);
-                    dataLen = 0;
-                    packetBuff.Read(ref dataLen);
-                    NetObject reserveResult = NetObject.CreateObject(dataLen);
+                    objectClassId = 0;
+                    packetBuff.Read(ref objectClassId);
+                    NetObject reserveResult = NetObject.CreateObject(objectClassId);
                     packetBuff.Read(ref reserveResult);
                     this.CB_AddCountryWarSupply(iResult, supplyCount, reserveResult);
                 }
@@ -1131,9 +1131,9 @@ public abstract class Player_Client : NetObject
                 {
                     byte iResult = 0;
                     packetBuff.Read(ref iResult);
-                    dataLen = 0;
-                    packetBuff.Read(ref dataLen);
-                    NetObject reserve = NetObject.CreateObject(dataLen);
+                    objectClassId = 0;
+                    packetBuff.Read(ref objectClassId);
+                    NetObject reserve = NetObject.CreateObject(objectClassId);
                     packetBuff.Read(ref reserve);
                     uint guildScore = 0;
                     packetBuff.Read(ref guildScore);
@@ -1150,9 +1150,9 @@ public abstract class Player_Client : NetObject
                     packetBuff.Read(ref iBattleType);
                     string targetNickName = string.Empty;
                     packetBuff.Read(ref targetNickName);
-                    dataLen = 0;
-                    packetBuff.Read(ref dataLen);
-                    NetObject battleResult = NetObject.CreateObject(dataLen);
+                    objectClassId = 0;
+                    packetBuff.Read(ref objectClassId);
+                    NetObject battleResult = NetObject.CreateObject(objectClassId);
                     packetBuff.Read(ref battleResult);
                     uint iBGID = 0;
                     packetBuff.Read(ref iBGID);
@@ -1288,9 +1288,9 @@ public abstract class Player_Client : NetObject
                 break;
             case RPC_Player_Enum.RPC_Player_CB_UpdateCountryWarCity:
                 {
-                    dataLen = 0;
-                    packetBuff.Read(ref dataLen);
-                    NetObject city = NetObject.CreateObject(dataLen);
+                    objectClassId = 0;
+                    packetBuff.Read(ref objectClassId);
+                    NetObject city = NetObject.CreateObject(objectClassId);
                     packetBuff.Read(ref city);
                     uint currentGuildScore = 0;
                     packetBuff.Read(ref currentGuildScore);
@@ -1299,18 +1299,18 @@ public abstract class Player_Client : NetObject
                 break;
             case RPC_Player_Enum.RPC_Player_CB_UpdateCountryWarStatus:
                 {
-                    dataLen = 0;
-                    packetBuff.Read(ref dataLen);
-                    NetObject status = NetObject.CreateObject(dataLen);
+                    objectClassId = 0;
+                    packetBuff.Read(ref objectClassId);
+                    NetObject status = NetObject.CreateObject(objectClassId);
                     packetBuff.Read(ref status);
                     this.CB_UpdateCountryWarStatus(status);
                 }
                 break;
             case RPC_Player_Enum.RPC_Player_CB_SynCountryWarRandomEnemy:
                 {
-                    dataLen = 0;
-                    packetBuff.Read(ref dataLen);
-                    NetObject randomEnemy = NetObject.CreateObject(dataLen);
+                    objectClassId = 0;
+                    packetBuff.Read(ref objectClassId);
+                    NetObject randomEnemy = NetObject.CreateObject(objectClassId);
                     packetBuff.Read(ref randomEnemy);
                     bool isInit = false;
                     packetBuff.Read(ref isInit);

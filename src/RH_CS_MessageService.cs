@@ -42,7 +42,7 @@ public abstract class MessageService_Client
     /// </summary>
     public void Process(ushort rpcID, PacketBuff packetBuff)
     {
-      ushort dataLen = 0;
+      ushort objectClassId = 0;
       switch ((RPC_MessageService_Enum)rpcID)
       {
             case RPC_MessageService_Enum.RPC_MessageService_CB_LoginResult:
@@ -54,12 +54,12 @@ public abstract class MessageService_Client
             break;
             case RPC_MessageService_Enum.RPC_MessageService_CB_SynPlayer:
                   {
-                    dataLen = 0;
+                    objectClassId = 0;
                     // The ushort read first is handed to NetObject.CreateObject, which builds the
                     // object before its contents are read into it. The server time follows the
                     // object.
-                    packetBuff.Read(ref dataLen);
-                    NetObject player = NetObject.CreateObject(dataLen);
+                    packetBuff.Read(ref objectClassId);
+                    NetObject player = NetObject.CreateObject(objectClassId);
                     packetBuff.Read(ref player);
                     uint iServerTime = 0;
                     packetBuff.Read(ref iServerTime);

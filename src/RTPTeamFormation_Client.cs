@@ -440,7 +440,6 @@ public abstract class RTPTeamFormation_Client : NetObject
     /// </summary>
     public override void Process(ushort rpcID, PacketBuff packetBuff)
     {
-      ushort dataLen = 0;
       switch ((RPC_RTPTeamFormation_Enum)rpcID)
       {
             case RPC_RTPTeamFormation_Enum.RPC_RTPTeamFormation_UP_STATE:

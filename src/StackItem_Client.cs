@@ -88,7 +88,6 @@ public abstract class StackItem_Client : NetObject
     _fields attribute;
     public override void Process(ushort rpcID, PacketBuff packetBuff)
     {
-      ushort dataLen = 0;
       switch ((RPC_StackItem_Enum)rpcID)
       {
             case RPC_StackItem_Enum.RPC_StackItem_UP_STATE:

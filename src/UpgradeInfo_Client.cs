@@ -148,7 +148,6 @@ public abstract class UpgradeInfo_Client : NetObject
     _fields attribute;
     public override void Process(ushort rpcID, PacketBuff packetBuff)
     {
-      ushort dataLen = 0;
       switch ((RPC_UpgradeInfo_Enum)rpcID)
       {
             case RPC_UpgradeInfo_Enum.RPC_UpgradeInfo_UP_STATE:
