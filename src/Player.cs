@@ -442,20 +442,20 @@ public class Player : Player_Client
 	{
 		for(int i = 0; i < partnerGrp.GetCount(); i++)
 		{	
-			RTPPartner _gp = (RTPPartner)partnerGrp.GetChild(i);
-			_gp.ReloadPartnerCard();
+			RTPPartner partner = (RTPPartner)partnerGrp.GetChild(i);
+			partner.ReloadPartnerCard();
 			// Remove followed by Add acts as an upsert. Add alone would throw ArgumentException on
 			// a UID already in the map. Within one group, the last entry for a UID wins.
-			if(sPartnerMap.ContainsKey(_gp.UID))
+			if(sPartnerMap.ContainsKey(partner.UID))
 			{
-				sPartnerMap.Remove(_gp.UID);
+				sPartnerMap.Remove(partner.UID);
 			}
-			sPartnerMap.Add(_gp.UID, _gp);
+			sPartnerMap.Add(partner.UID, partner);
 			if(!Main.gPlayer.TutorialCompleted && Main.gUIManager.panelTutorial != null)
 				Main.gUIManager.panelTutorial.TutorialPartnerGet();
 			if(bNotify)
 			{
-				Main.CardGet(_gp.partner_id, 0);
+				Main.CardGet(partner.partner_id, 0);
 			}
 		}
 	}
@@ -864,13 +864,13 @@ public class Player : Player_Client
 		{
 			sMailList.Clear();
 		}
-		RTPMail _gp = null;
+		RTPMail mail = null;
 		for(int i = 0; i < mailGrp.GetCount(); i++)
 		{	
-			_gp = (RTPMail)mailGrp.GetChild(i);
-			if(!sMailList.ContainsKey(_gp.mailId))
+			mail = (RTPMail)mailGrp.GetChild(i);
+			if(!sMailList.ContainsKey(mail.mailId))
 			{
-				sMailList.Add(_gp.mailId, _gp);	
+				sMailList.Add(mail.mailId, mail);	
 			}
 		}
 		
@@ -883,7 +883,7 @@ public class Player : Player_Client
 			else
 			{
 				// Only the last mail of the group is handed to the panel.
-				Main.gUIManager.panelMailList.AddMail(_gp);
+				Main.gUIManager.panelMailList.AddMail(mail);
 			}
 		}
 	}
@@ -999,12 +999,12 @@ public class Player : Player_Client
 		{
 			for(int i = 0; i < friendGrp.GetCount(); i++)
 			{
-				RTPFriend _gp = (RTPFriend)friendGrp.GetChild(i);
-				if(sFriendMap.ContainsKey(_gp.UID))
+				RTPFriend friend = (RTPFriend)friendGrp.GetChild(i);
+				if(sFriendMap.ContainsKey(friend.UID))
 				{
-					sFriendMap.Remove(_gp.UID);
+					sFriendMap.Remove(friend.UID);
 				}
-				sFriendMap.Add(_gp.UID, _gp);
+				sFriendMap.Add(friend.UID, friend);
 			}
 			if(Main.gUIManager.panelFriendList != null)
 			{
@@ -1230,12 +1230,12 @@ public class Player : Player_Client
 		{	
 			for (int i = 0; i < teamGrp.GetCount(); i++) 
 			{	
-				RTPTeamFormation _gp = (RTPTeamFormation)teamGrp.GetChild(i);
-				if (sTeamFormationMap.ContainsKey((int)_gp.teamNo)) 
+				RTPTeamFormation team = (RTPTeamFormation)teamGrp.GetChild(i);
+				if (sTeamFormationMap.ContainsKey((int)team.teamNo)) 
 				{
-					sTeamFormationMap.Remove((int)_gp.teamNo);
+					sTeamFormationMap.Remove((int)team.teamNo);
 				}
-				sTeamFormationMap.Add((int)_gp.teamNo, _gp);
+				sTeamFormationMap.Add((int)team.teamNo, team);
 			}
 		}
 		if(Main.gUIManager.panelMainPartner != null)
@@ -1401,40 +1401,40 @@ public class Player : Player_Client
 		}
 		for(int i = 0; i < reGroup.GetCount(); i++)
 		{	
-			RTPRandomEnemy _gp = (RTPRandomEnemy)reGroup.GetChild(i);
+			RTPRandomEnemy enemy = (RTPRandomEnemy)reGroup.GetChild(i);
 			// States 2 and 3 count as completed. Completed enemies are keyed by acctID and
 			// in-progress ones by UID, so each map must be looked up with its own key.
-			bool isCompletedEnemy = (_gp.battleState == 2 ||
-									 _gp.battleState == 3);
+			bool isCompletedEnemy = (enemy.battleState == 2 ||
+									 enemy.battleState == 3);
 			if(isCompletedEnemy)
 			{
-				if(sCompletedEnemyMap.ContainsKey(_gp.acctID))
+				if(sCompletedEnemyMap.ContainsKey(enemy.acctID))
 				{
-					sCompletedEnemyMap.Remove(_gp.acctID);
+					sCompletedEnemyMap.Remove(enemy.acctID);
 				}
-				sCompletedEnemyMap.Add(_gp.acctID, _gp);
+				sCompletedEnemyMap.Add(enemy.acctID, enemy);
 				// A completed enemy is dropped from the in-progress map by UID, so it is never
 				// held in both maps.
-				if(sProcessingEnemyMap.ContainsKey(_gp.UID))
+				if(sProcessingEnemyMap.ContainsKey(enemy.UID))
 				{
-					sProcessingEnemyMap.Remove(_gp.UID);
+					sProcessingEnemyMap.Remove(enemy.UID);
 				}
 			}
 			else
 			{
-				if(sProcessingEnemyMap.ContainsKey(_gp.UID))
+				if(sProcessingEnemyMap.ContainsKey(enemy.UID))
 				{
-					sProcessingEnemyMap.Remove(_gp.UID);
+					sProcessingEnemyMap.Remove(enemy.UID);
 				}
-				sProcessingEnemyMap.Add(_gp.UID, _gp);
+				sProcessingEnemyMap.Add(enemy.UID, enemy);
 			}
 			// A full list never raises the popup; only incremental updates can. gAccount must be
 			// loaded here.
-			if(!bIsFullList && _gp.battleState == 0 
-				&& _gp.curHp == _gp.maxHp && _gp.acctID == gAccount.UID)
+			if(!bIsFullList && enemy.battleState == 0 
+				&& enemy.curHp == enemy.maxHp && enemy.acctID == gAccount.UID)
 			{ //已經沒人打，BOSS 已經血滿且在線上時，出現 Popup
-				Main.SetStrongEnemyAnim(_gp.enemyID, _gp.level, false);
-				Main.gUIManager.panelBossDetail.InitWithData(_gp, weatherId, terrainId, false);
+				Main.SetStrongEnemyAnim(enemy.enemyID, enemy.level, false);
+				Main.gUIManager.panelBossDetail.InitWithData(enemy, weatherId, terrainId, false);
 			}
 		}
 		
@@ -1529,10 +1529,10 @@ public class Player : Player_Client
 		}
 		for(int i = 0; i < memberGrp.GetCount(); i++)
 		{	
-			RTPGuildMember _gp = (RTPGuildMember)memberGrp.GetChild(i);
-			if(sGuildMemberMap.ContainsKey(_gp.memberUID))
+			RTPGuildMember member = (RTPGuildMember)memberGrp.GetChild(i);
+			if(sGuildMemberMap.ContainsKey(member.memberUID))
 			{
-				sGuildMemberMap.Remove(_gp.memberUID);
+				sGuildMemberMap.Remove(member.memberUID);
 			}
 			
 			// Post 2 is the leader and post 1 the assistant. gGuild must already be set for any
@@ -1540,28 +1540,28 @@ public class Player : Player_Client
 			// or guildContribution.
 			if(iType != 2)
 			{
-				if(_gp.post == 2)
+				if(member.post == 2)
 				{	
-					gGuild.leaderName = _gp.nickName;
-					gGuild.leaderUID = _gp.memberUID;
+					gGuild.leaderName = member.nickName;
+					gGuild.leaderUID = member.memberUID;
 					if(Main.gUIManager.panelGuild != null)
 					{
-						Main.gUIManager.panelGuild.GuildLeaderUpdate(_gp.nickName);
+						Main.gUIManager.panelGuild.GuildLeaderUpdate(member.nickName);
 					}
 				}
-				if(_gp.post == 1)
+				if(member.post == 1)
 				{
-					gGuild.assistantName = _gp.nickName;
-					gGuild.assistantUID = _gp.memberUID;
+					gGuild.assistantName = member.nickName;
+					gGuild.assistantUID = member.memberUID;
 					if(Main.gUIManager.panelGuild != null)
 					{
-						Main.gUIManager.panelGuild.GuildAssistantUpdate(_gp.nickName);
+						Main.gUIManager.panelGuild.GuildAssistantUpdate(member.nickName);
 					}
 				}	
-				if(_gp.memberUID == gAccount.UID)
+				if(member.memberUID == gAccount.UID)
 				{
-					guildPost = _gp.post;
-					guildContribution = _gp.resource;
+					guildPost = member.post;
+					guildContribution = member.resource;
 				}	
 			}
 			
@@ -1569,26 +1569,26 @@ public class Player : Player_Client
 			{
 				if(iType == 1)
 				{
-					Main.gUIManager.panelGuildSelectGuardList.AddMember(_gp);
-					Main.gUIManager.panelGuild.GuildAddMember(_gp);
+					Main.gUIManager.panelGuildSelectGuardList.AddMember(member);
+					Main.gUIManager.panelGuild.GuildAddMember(member);
 				}  
 				else if(iType == 2) 
 				{
-					Main.gUIManager.panelGuild.GuildDeleteMember(_gp.memberUID);
-					Main.gUIManager.panelGuildSelectGuardList.DeleteMember(_gp.memberUID);
+					Main.gUIManager.panelGuild.GuildDeleteMember(member.memberUID);
+					Main.gUIManager.panelGuildSelectGuardList.DeleteMember(member.memberUID);
 				}
 			}
 			if(iType == 2)
 			{
-				sGuildMemberMap.Remove(_gp.memberUID);
+				sGuildMemberMap.Remove(member.memberUID);
 			}
 			else
 			{
-				sGuildMemberMap.Add(_gp.memberUID, _gp);
+				sGuildMemberMap.Add(member.memberUID, member);
 			}
 			if(iType == 2)
 			{   //刪除工會成員時，要檢查是不是把上下包拔掉(設為空字串)
-				if(_gp.post == 2)
+				if(member.post == 2)
 				{	
 					gGuild.leaderName = string.Empty;
 					gGuild.leaderUID = 0;
@@ -1597,7 +1597,7 @@ public class Player : Player_Client
 						Main.gUIManager.panelGuild.GuildLeaderUpdate(string.Empty);
 					}
 				}
-				if(_gp.post == 1)
+				if(member.post == 1)
 				{
 					gGuild.assistantName = string.Empty;
 					gGuild.assistantUID = 0;
@@ -2387,16 +2387,16 @@ public class Player : Player_Client
 		{
 			for(int i = 0; i < townList.GetCount(); i++)
 			{	
-				RTPCountryWarCity _gp = (RTPCountryWarCity)townList.GetChild(i);
-				if(sCountryWarCityMap.ContainsKey(_gp.cityId))
+				RTPCountryWarCity town = (RTPCountryWarCity)townList.GetChild(i);
+				if(sCountryWarCityMap.ContainsKey(town.cityId))
 				{
 					// Known cities are updated in place, so other holders of the same
 					// RTPCountryWarCity object see the change. Unknown cities are added.
-					sCountryWarCityMap[_gp.cityId].UpdateAttr(_gp);
+					sCountryWarCityMap[town.cityId].UpdateAttr(town);
 				}
 				else
 				{	
-					sCountryWarCityMap.Add(_gp.cityId, _gp);
+					sCountryWarCityMap.Add(town.cityId, town);
 				}
 			}
 		}
@@ -2404,12 +2404,12 @@ public class Player : Player_Client
 		{
 			for(int i = 0; i < statusList.GetCount(); i++)
 			{	
-				RTPCountryWarCityStatus _gp = (RTPCountryWarCityStatus)statusList.GetChild(i);
-				if(sCountryWarCityStatusMap.ContainsKey(_gp.cityId))
+				RTPCountryWarCityStatus status = (RTPCountryWarCityStatus)statusList.GetChild(i);
+				if(sCountryWarCityStatusMap.ContainsKey(status.cityId))
 				{
-					sCountryWarCityStatusMap.Remove(_gp.cityId);
+					sCountryWarCityStatusMap.Remove(status.cityId);
 				}
-				sCountryWarCityStatusMap.Add(_gp.cityId, _gp);
+				sCountryWarCityStatusMap.Add(status.cityId, status);
 			}
 		}
 		Main.gUIManager.panelCountryWar.CWShowTownEffects();
@@ -2429,12 +2429,12 @@ public class Player : Player_Client
 		{	
 			for(int i = 0; i < statusGrp.GetCount(); i++)
 			{	
-				RTPCountryWarCityStatus _gp = (RTPCountryWarCityStatus)statusGrp.GetChild(i);
-				if(sCountryWarCityStatusMap.ContainsKey(_gp.cityId))
+				RTPCountryWarCityStatus status = (RTPCountryWarCityStatus)statusGrp.GetChild(i);
+				if(sCountryWarCityStatusMap.ContainsKey(status.cityId))
 				{
-					sCountryWarCityStatusMap.Remove(_gp.cityId);
+					sCountryWarCityStatusMap.Remove(status.cityId);
 				}
-				sCountryWarCityStatusMap.Add(_gp.cityId, _gp);
+				sCountryWarCityStatusMap.Add(status.cityId, status);
 			}
 		}
 	}
@@ -2449,12 +2449,12 @@ public class Player : Player_Client
 		{	
 			for(int i = 0; i < cityBattleGrp.GetCount(); i++)
 			{	
-				RTPCountryWarCity _gp = (RTPCountryWarCity)cityBattleGrp.GetChild(i);
-				if(sCountryWarCityMap.ContainsKey(_gp.cityId))
+				RTPCountryWarCity city = (RTPCountryWarCity)cityBattleGrp.GetChild(i);
+				if(sCountryWarCityMap.ContainsKey(city.cityId))
 				{
-					sCountryWarCityMap.Remove(_gp.cityId);
+					sCountryWarCityMap.Remove(city.cityId);
 				}
-				sCountryWarCityMap.Add(_gp.cityId, _gp);
+				sCountryWarCityMap.Add(city.cityId, city);
 			}
 		}
 	}
@@ -2463,11 +2463,11 @@ public class Player : Player_Client
 	{
 		if(city != null)
 		{
-			RTPCountryWarCity _gp = (RTPCountryWarCity)city;
+			RTPCountryWarCity updatedCity = (RTPCountryWarCity)city;
 			// The city must already be in sCountryWarCityMap. The indexer throws
 			// KeyNotFoundException for an unknown ID.
-			sCountryWarCityMap[_gp.cityId].UpdateAttr(_gp);
-			if(_gp.cityId == Main.gUIManager.panelCountryWar.currentCityId)
+			sCountryWarCityMap[updatedCity.cityId].UpdateAttr(updatedCity);
+			if(updatedCity.cityId == Main.gUIManager.panelCountryWar.currentCityId)
 			{
 				Main.gUIManager.panelCountryWar.CWUpdateTownGuildScore(currentGuildScore);
 				Main.gUIManager.panelCountryWar.CWUpdateScores();
@@ -2480,10 +2480,10 @@ public class Player : Player_Client
 	{
 		if(status != null)
 		{
-			RTPCountryWarCityStatus _gp = (RTPCountryWarCityStatus)status;
+			RTPCountryWarCityStatus cityStatus = (RTPCountryWarCityStatus)status;
 			// The indexer adds a new city status or replaces an existing one.
-			sCountryWarCityStatusMap[_gp.cityId] = _gp;
-			if(_gp.cityId == Main.gUIManager.panelCountryWar.currentCityId)
+			sCountryWarCityStatusMap[cityStatus.cityId] = cityStatus;
+			if(cityStatus.cityId == Main.gUIManager.panelCountryWar.currentCityId)
 			{
 				Main.gUIManager.panelCountryWar.CWUpdateCityWeather();
 				Main.gUIManager.panelCountryWar.DisplayRandomEnemy();
