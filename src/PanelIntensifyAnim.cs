@@ -452,12 +452,12 @@ public class PanelIntensifyAnim : MonoBehaviour
 
         // rare indexes E..S, so it must be 0 to 5. Any other value throws
         // IndexOutOfRangeException.
-        set2PartnerOldGrade.text = GradeStr[(int)orgInfoPack.rare];
+        set2PartnerOldGrade.text = GradeStr[orgInfoPack.rare];
         set2PartnerOldSTR.text = orgInfoPack.base_STR.ToString();
         set2PartnerOldINT.text = orgInfoPack.base_INT.ToString();
         set2PartnerOldArmySize.text = orgInfoPack.base_ARMS.ToString();
 
-        set2PartnerNewGrade.text = GradeStr[(int)lastInfoPack.rare];
+        set2PartnerNewGrade.text = GradeStr[lastInfoPack.rare];
         set2PartnerNewSTR.text = lastInfoPack.base_STR.ToString();
         set2PartnerNewINT.text = lastInfoPack.base_INT.ToString();
         set2PartnerNewArmySize.text = lastInfoPack.base_ARMS.ToString();

@@ -142,7 +142,7 @@ public class PanelRankList : MonoBehaviour
 		// lastUpdateTime is in Unix seconds. It is still 0 on the first enable, so the list is
 		// always fetched then.
 		DateTime origDate = new DateTime(1970, 1, 1, 0, 0, 0, 0);
-		origDate = origDate.AddSeconds((double)lastUpdateTime).ToLocalTime();
+		origDate = origDate.AddSeconds(lastUpdateTime).ToLocalTime();
 		TimeSpan duration = Main.CurrentDateTime().Subtract(origDate);
 		// Refetch once the shown data is at least an hour old.
 		if (duration.Days > 0 || duration.Hours > 0)
@@ -234,7 +234,7 @@ public class PanelRankList : MonoBehaviour
 			gridElements.Reposition();
 			
 			DateTime origDate = new DateTime(1970, 1, 1, 0, 0, 0, 0);
-			origDate = origDate.AddSeconds((double)iLastUpdateTime).ToLocalTime();
+			origDate = origDate.AddSeconds(iLastUpdateTime).ToLocalTime();
 			lblLastUpdateTime.text = origDate.ToShortDateString()+"\n"+origDate.ToShortTimeString();
 
 			lblPage.text = string.Format("{0} / {1}", iRanking, iTotalSize);
@@ -264,7 +264,7 @@ public class PanelRankList : MonoBehaviour
 			gridElements.Reposition();
 			
 			DateTime origDate = new DateTime(1970, 1, 1, 0, 0, 0, 0);
-			origDate = origDate.AddSeconds((double)iLastUpdateTime).ToLocalTime();
+			origDate = origDate.AddSeconds(iLastUpdateTime).ToLocalTime();
 			lblLastUpdateTime.text = origDate.ToShortDateString()+"\n"+origDate.ToShortTimeString();
 
 			lblPage.text = string.Format("{0} / {1}", iRanking, iTotalSize);

@@ -1231,11 +1231,11 @@ public class Player : Player_Client
 			for (int i = 0; i < teamGrp.GetCount(); i++) 
 			{	
 				RTPTeamFormation team = (RTPTeamFormation)teamGrp.GetChild(i);
-				if (sTeamFormationMap.ContainsKey((int)team.teamNo)) 
+				if (sTeamFormationMap.ContainsKey(team.teamNo)) 
 				{
-					sTeamFormationMap.Remove((int)team.teamNo);
+					sTeamFormationMap.Remove(team.teamNo);
 				}
-				sTeamFormationMap.Add((int)team.teamNo, team);
+				sTeamFormationMap.Add(team.teamNo, team);
 			}
 		}
 		if(Main.gUIManager.panelMainPartner != null)

@@ -175,7 +175,7 @@ public class RTPGuild : RTPGuild_Client
 		// Unix seconds are converted to local time and made relative to the client clock. A buff
 		// that has already ended gives 0.
 		System.DateTime pointTime = new System.DateTime(1970, 1, 1, 0, 0, 0, 0);
-		pointTime = pointTime.AddSeconds((double)buffEndTime).ToLocalTime();
+		pointTime = pointTime.AddSeconds(buffEndTime).ToLocalTime();
 		System.TimeSpan delta = pointTime.Subtract(Main.CurrentDateTime());
 		if(delta.TotalSeconds > 0)
 		{
