@@ -364,11 +364,11 @@ public class Player : Player_Client
 		}
 	}
 	
-	public override void CB_PreFightResult(NetObject RTPPreFightResult)
+	public override void CB_PreFightResult(NetObject preFightResult)
 	{
 		Main.HideWaitingPanel();
 		Main.gUIManager.panelPKpredictGO.SetActive(true);
-		Main.gUIManager.panelPKpredict.SetupPanel((RTPPreFightResult)RTPPreFightResult);
+		Main.gUIManager.panelPKpredict.SetupPanel((RTPPreFightResult)preFightResult);
 		Main.gUIManager.panelPKpredict.ShowPanel();
 
 		if(!Main.gPlayer.TutorialCompleted)

@@ -344,9 +344,9 @@ public abstract class Player_Client : NetObject
                 {
                     objectClassId = 0;
                     packetBuff.Read(ref objectClassId);
-                    NetObject RTPPreFightResult = NetObject.CreateObject(objectClassId);
-                    packetBuff.Read(ref RTPPreFightResult);
-                    this.CB_PreFightResult(RTPPreFightResult);
+                    NetObject preFightResult = NetObject.CreateObject(objectClassId);
+                    packetBuff.Read(ref preFightResult);
+                    this.CB_PreFightResult(preFightResult);
                 }
                 break;
             case RPC_Player_Enum.RPC_Player_CB_DoFight:
@@ -1388,7 +1388,7 @@ public abstract class Player_Client : NetObject
     public abstract void CB_DoQuest(byte result);
     public abstract void CB_PKList(NetGroup players);
     public abstract void CB_BattleResult(NetGroup battleUnitData, NetGroup battleTurnData, byte iBattleType, string targetNickName, NetObject battleResult, uint iBGID, string guildName, uint iHelperUID, uint iHelperCharacterID, uint iWeatherID, uint iTerrainID);
-    public abstract void CB_PreFightResult(NetObject RTPPreFightResult);
+    public abstract void CB_PreFightResult(NetObject preFightResult);
     public abstract void CB_DoFight(byte resultCode);
     public abstract void CB_ChangeName(byte result);
     public abstract void CB_SelectCharacter(List<uint> charSelects);
