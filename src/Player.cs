@@ -381,22 +381,22 @@ public class Player : Player_Client
 	/// </summary>
 	public override void CB_DoFight( byte resultCode )
 	{
-		if(resultCode == 1)
+		if((PK_REQUEST_CODE)resultCode == PK_REQUEST_CODE.PK_REQUEST_CODE_FAIL_NOT_FRIEND)
 		{ // not friend
 			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_PK_ERROR_NOT_FRIEND"),
 							  0, null);
 		}
-		else if(resultCode == 2)
+		else if((PK_REQUEST_CODE)resultCode == PK_REQUEST_CODE.PK_REQUEST_CODE_FAIL_PROTECT_TIME)
 		{ // target level not in protection level
 			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_PK_ERROR_PROTECT_TIME"),
 							  0, null);
 		}
-		else if(resultCode == 3)
+		else if((PK_REQUEST_CODE)resultCode == PK_REQUEST_CODE.PK_REQUEST_CODE_FAIL_DAILY_LIMIT)
 		{ // exceed fight daily limit
 			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_PK_FAIL_DAYLIMIT"),
 							  0, null);
 		}
-		else if(resultCode == 5)
+		else if((PK_REQUEST_CODE)resultCode == PK_REQUEST_CODE.PK_REQUEST_CODE_NOT_IN_SAME_GUILD)
 		{ // not in same guild, for country war
 			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_PK_FAIL_NOT_IN_SAME_GUILD"),
 							  0, null); 
