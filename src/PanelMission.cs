@@ -75,13 +75,13 @@ public class PanelMission : MonoBehaviour
 	/// <summary>
 	/// reward_type is a RewardBonusType, each with its own text.
 	/// </summary>
-	public void MissionRewardReceived(uint exp, uint boundsExp, uint money, uint boundsMoney, uint partner_id, uint item_id, byte reward_type)
+	public void MissionRewardReceived(uint exp, uint bonusExp, uint money, uint bonusMoney, uint partner_id, uint item_id, byte reward_type)
 	{
 		CSVManager tables = Main.gGlobal.gCSVManager;
 		labelRewardExp.text = exp.ToString();
-		labelRewardBoundsExp.text = boundsExp.ToString();
+		labelRewardBoundsExp.text = bonusExp.ToString();
 		labelRewardMoney.text = money.ToString();
-		labelRewardBoundsMoney.text = boundsMoney.ToString();
+		labelRewardBoundsMoney.text = bonusMoney.ToString();
 		// An id of 0 (no card) has no row and shows nothing.
 		RTPPartnerCSV partner = tables.m_rtpPartnerData.GetRTPPartnerData(partner_id);
 		labelRewardPartner.text = partner != null ? partner.Char_Name : string.Empty;

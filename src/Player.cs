@@ -644,21 +644,21 @@ public class Player : Player_Client
 		Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_DO_QUEST_FAIL"), 0, null);
 	}
 	
-	public override void CB_Rewards(uint exp, uint boundsExp, uint money, uint boundsMoney,
+	public override void CB_Rewards(uint exp, uint bonusExp, uint money, uint bonusMoney,
 										uint partner_id, uint item_id, byte reward_type)
 	{
-		Main.gUIManager.panelMission.MissionRewardReceived(exp, boundsExp, 
-														money, boundsMoney, partner_id, item_id, reward_type);
+		Main.gUIManager.panelMission.MissionRewardReceived(exp, bonusExp, 
+														money, bonusMoney, partner_id, item_id, reward_type);
 		
 		// The message is a type prefix followed by pipe-separated fields, and non-zero amounts are
 		// wrapped in green color tags. Example: exp 50 with everything else 0 gives
 		// "1|[00DD00]50[-]|0|0|0".
 		string _s = "1|{0}|{1}|{2}|{3}";
 		string _exp = (exp > 0) ? "[00DD00]"+ exp.ToString() + "[-]" : exp.ToString();
-		string _boundsExp = (boundsExp > 0) ? "[00DD00]"+ boundsExp.ToString() + "[-]" : boundsExp.ToString();
+		string _bonusExp = (bonusExp > 0) ? "[00DD00]"+ bonusExp.ToString() + "[-]" : bonusExp.ToString();
 		string _money = (money > 0) ? "[00DD00]"+ money.ToString() + "[-]" : money.ToString();
-		string _boundsMoney = (boundsMoney > 0) ? "[00DD00]"+ boundsMoney.ToString() + "[-]" : boundsMoney.ToString();
-		string _MessageBoxString = string.Format(_s, _exp, _boundsExp, _money, _boundsMoney);
+		string _bonusMoney = (bonusMoney > 0) ? "[00DD00]"+ bonusMoney.ToString() + "[-]" : bonusMoney.ToString();
+		string _MessageBoxString = string.Format(_s, _exp, _bonusExp, _money, _bonusMoney);
 		
 		Main.gUIManager.panelMessage.SetMessage(_MessageBoxString);
 		
@@ -1138,7 +1138,7 @@ public class Player : Player_Client
 		}
 	}
 	
-	public override void CB_BuyItemsInChangeShop(byte iResult, uint CharpshopID, List<uint> IDTypeList, List<uint> IDList)
+	public override void CB_BuyItemsInChangeShop(byte iResult, uint chargeShopID, List<uint> IDTypeList, List<uint> IDList)
 	{
 		Main.HideWaitingPanel();
 		RTPChargeShop chargeShopData = null;
@@ -1151,7 +1151,7 @@ public class Player : Player_Client
 			// matches, no purchase message appears, but the sound below still plays.
 			foreach(KeyValuePair<uint, RTPChargeShop> kv in sChargeShopMap)
 			{
-				if(kv.Value.chargebox_ListID == CharpshopID)
+				if(kv.Value.chargebox_ListID == chargeShopID)
 				{	
 					chargeShopData = kv.Value; 
 					string _MessageBoxString = "0|" + Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_BUY_SUCCESS") + kv.Value.chargebox_Name ;
@@ -1645,10 +1645,10 @@ public class Player : Player_Client
 		Main.gUIManager.panelGuild.GuildMissionRewardReceive(guildExp, bonusGuildExp, partner_id, item_id, rewardType);
 		string _s = "2|{0}|{1}|{2}";
 		string _exp = (guildExp > 0) ? "[00DD00]"+ guildExp.ToString() + "[-]" : guildExp.ToString();
-		string _boundsExp = (bonusGuildExp > 0) ? "[00DD00]"+ bonusGuildExp.ToString() + "[-]" : bonusGuildExp.ToString();
+		string _bonusExp = (bonusGuildExp > 0) ? "[00DD00]"+ bonusGuildExp.ToString() + "[-]" : bonusGuildExp.ToString();
 		// The third field repeats guildExp.
 		string _noresult = (guildExp > 0) ? "[00DD00]"+ guildExp.ToString() + "[-]" : guildExp.ToString();
-		string _MessageBoxString  = string.Format(_s,_exp,_boundsExp,_noresult);
+		string _MessageBoxString  = string.Format(_s,_exp,_bonusExp,_noresult);
 		
 		Main.gUIManager.panelMessage.SetMessage(_MessageBoxString);
 		if( item_id > 0) 

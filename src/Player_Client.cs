@@ -381,19 +381,19 @@ public abstract class Player_Client : NetObject
                 {
                     uint exp = 0;
                     packetBuff.Read(ref exp);
-                    uint boundsExp = 0;
-                    packetBuff.Read(ref boundsExp);
+                    uint bonusExp = 0;
+                    packetBuff.Read(ref bonusExp);
                     uint money = 0;
                     packetBuff.Read(ref money);
-                    uint boundsMoney = 0;
-                    packetBuff.Read(ref boundsMoney);
+                    uint bonusMoney = 0;
+                    packetBuff.Read(ref bonusMoney);
                     uint partner_id = 0;
                     packetBuff.Read(ref partner_id);
                     uint item_id = 0;
                     packetBuff.Read(ref item_id);
                     byte reward_type = 0;
                     packetBuff.Read(ref reward_type);
-                    this.CB_Rewards(exp, boundsExp, money, boundsMoney, partner_id, item_id, reward_type);
+                    this.CB_Rewards(exp, bonusExp, money, bonusMoney, partner_id, item_id, reward_type);
                 }
                 break;
             case RPC_Player_Enum.RPC_Player_CB_ChapterRewards:
@@ -466,13 +466,13 @@ public abstract class Player_Client : NetObject
                 {
                     byte iResult = 0;
                     packetBuff.Read(ref iResult);
-                    uint CharpshopID = 0;
-                    packetBuff.Read(ref CharpshopID);
+                    uint chargeShopID = 0;
+                    packetBuff.Read(ref chargeShopID);
                     List<uint> IDTypeList = new List<uint>();
                     packetBuff.Read(ref IDTypeList);
                     List<uint> IDList = new List<uint>();
                     packetBuff.Read(ref IDList);
-                    this.CB_BuyItemsInChangeShop(iResult, CharpshopID, IDTypeList, IDList);
+                    this.CB_BuyItemsInChangeShop(iResult, chargeShopID, IDTypeList, IDList);
                 }
                 break;
             case RPC_Player_Enum.RPC_Player_CB_MixProduct:
@@ -1393,14 +1393,14 @@ public abstract class Player_Client : NetObject
     public abstract void CB_ChangeName(byte result);
     public abstract void CB_SelectCharacter(List<uint> charSelects);
     public abstract void CB_GetStartCharacter(byte success);
-    public abstract void CB_Rewards(uint exp, uint boundsExp, uint money, uint boundsMoney, uint partner_id, uint item_id, byte reward_type);
+    public abstract void CB_Rewards(uint exp, uint bonusExp, uint money, uint bonusMoney, uint partner_id, uint item_id, byte reward_type);
     public abstract void CB_ChapterRewards(uint chapterID, uint partner_id, uint item_id);
     public abstract void CB_UpgradeCardResult(NetObject orgInfo, NetObject lastInfo, List<uint> nextExpList, bool bGreatSuccess);
     public abstract void CB_AwakeCard(NetObject orgInfo, NetObject lastInfo);
     public abstract void CB_SellCardResult(uint iMoneyEarn, uint iCMoneyEarn);
     public abstract void CB_SynCardDeleteGrp(List<uint> partnerGrp, List<uint> itemGrp);
     public abstract void CB_RequestChargeShopList(NetGroup chargeShopData);
-    public abstract void CB_BuyItemsInChangeShop(byte iResult, uint CharpshopID, List<uint> IDTypeList, List<uint> IDList);
+    public abstract void CB_BuyItemsInChangeShop(byte iResult, uint chargeShopID, List<uint> IDTypeList, List<uint> IDList);
     public abstract void CB_MixProduct(uint resultType, uint resultID);
     public abstract void CB_StackItemPKList(NetGroup accountGrp, uint itemID);
     public abstract void CB_StackItemGet(uint itemID);
