@@ -1647,8 +1647,7 @@ public class Player : Player_Client
 		string _exp = (guildExp > 0) ? "[00DD00]"+ guildExp.ToString() + "[-]" : guildExp.ToString();
 		string _bonusExp = (bonusGuildExp > 0) ? "[00DD00]"+ bonusGuildExp.ToString() + "[-]" : bonusGuildExp.ToString();
 		// The third field repeats guildExp.
-		string _noresult = (guildExp > 0) ? "[00DD00]"+ guildExp.ToString() + "[-]" : guildExp.ToString();
-		string _MessageBoxString  = string.Format(_s,_exp,_bonusExp,_noresult);
+		string _MessageBoxString  = string.Format(_s,_exp,_bonusExp,_exp);
 		
 		Main.gUIManager.panelMessage.SetMessage(_MessageBoxString);
 		if( item_id > 0) 
@@ -2146,8 +2145,7 @@ public class Player : Player_Client
 		}
 		else 
 		{	
-			string _content = "MSG_DUNGEON_CHAIN_BATTLE_ADD_ATTRIB_REPLY_1";
-			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get(_content), 0, null);
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_DUNGEON_CHAIN_BATTLE_ADD_ATTRIB_REPLY_1"), 0, null);
 		}
 	}
 	
