@@ -465,7 +465,7 @@ public class Player : Player_Client
 		for(int i = 0; i < itemGrp.GetCount(); i++)
 		{	
 			RTPItem _it = (RTPItem)itemGrp.GetChild(i);
-			_it.ReloadPic();
+			_it.ReloadData();
 			if(sItemMap.ContainsKey(_it.UID))
 			{
 				sItemMap.Remove(_it.UID);

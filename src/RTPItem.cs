@@ -4,7 +4,7 @@
 public class RTPItem : RTPItem_Client
 {
 	/// <summary>
-	/// The item table's row for item_id: the card's name, type and stats. Null until ReloadPic
+	/// The item table's row for item_id: the card's name, type and stats. Null until ReloadData
 	/// runs, and null after it when the table has no row for that id.
 	/// </summary>
 	public RTPItemCSV itemCsvInfo;
@@ -12,7 +12,7 @@ public class RTPItem : RTPItem_Client
 	/// <summary>
 	/// Looks item_id up again. Player calls it on every item a sync brings.
 	/// </summary>
-	public void ReloadPic()
+	public void ReloadData()
 	{
 		itemCsvInfo = Main.gGlobal.gCSVManager.m_rtpItemData.GetRTPItemData(item_id);
 	}

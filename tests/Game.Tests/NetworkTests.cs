@@ -273,7 +273,7 @@ namespace Game.Tests
 					Main.gPlayer.sPartnerMap[uid] = partner;
 				}
 				RTPItem item = new RTPItem { UID = 601, item_id = 2001 };
-				item.ReloadPic();
+				item.ReloadData();
 				Main.gPlayer.sItemMap[601] = item;
 
 				TestScene.Receive((ushort)RPC_Player_Enum.RPC_Player_CB_SynCardDeleteGrp, p =>
