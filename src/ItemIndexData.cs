@@ -24,12 +24,12 @@ public class ItemIndexData
         m_DataTable.MoveFirst();
         while (!m_DataTable.IsLineEmpty())
         {
-            uint index;
-            m_DataTable.Read("Item UID", out index);
+            uint itemUID;
+            m_DataTable.Read("Item UID", out itemUID);
             int pos;
             m_DataTable.Read("Item Index", out pos);
             // Add throws on a repeated Item UID.
-            m_ItemIndexDataMap.Add(index, pos);
+            m_ItemIndexDataMap.Add(itemUID, pos);
             m_DataTable.MoveNext();
         }
     }
@@ -52,10 +52,10 @@ public class ItemIndexData
     /// <summary>
     /// Returns 0 for an unknown id, the same as a stored position of 0.
     /// </summary>
-    public int GetItemIndexPos(uint item_id)
+    public int GetItemIndexPos(uint itemUID)
     {
-        if (m_ItemIndexDataMap.ContainsKey(item_id))
-            return m_ItemIndexDataMap[item_id];
+        if (m_ItemIndexDataMap.ContainsKey(itemUID))
+            return m_ItemIndexDataMap[itemUID];
         return 0;
     }
 }
