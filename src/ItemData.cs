@@ -133,14 +133,14 @@ public class ItemData
         return 0;
     }
 
-    public ushort GetItemm_BuffTime(uint csvIndex)
+    public ushort GetItemBuffTime(uint csvIndex)
     {
         if (m_ItemDataMap.ContainsKey(csvIndex))
             return m_ItemDataMap[csvIndex].m_BuffTime;
         return 0;
     }
 
-    public uint GetItemm_UpgradeItem(uint csvIndex)
+    public uint GetItemUpgradeItem(uint csvIndex)
     {
         if (m_ItemDataMap.ContainsKey(csvIndex))
             return m_ItemDataMap[csvIndex].m_upgradeitem;
