@@ -100,7 +100,7 @@ public class Main : MonoBehaviour
 		if (isNoGuildPopupWait && gUIManager.canShowPopup)
 		{
 			isNoGuildPopupWait = false;
-			ShowPopUpBox(gGlobal.gCSVManager.m_stringTableData.Get("MSG_GUILD_NO_GUILD"), 0, delegate
+			ShowPopUpBox(gGlobal.gCSVManager.m_stringTableData.Get("MSG_GUILD_NO_GUILD"), (int)PopupMessageReason.NONE, delegate
 			{
 				gPlayer.gGuild = null;
 				gUIManager.panelGuildGO.SetActive(false);
@@ -281,7 +281,7 @@ public class Main : MonoBehaviour
 
 	public static void SetChapterCompleteAnim(uint chapterID, uint partnerID, uint itemID)
 	{
-		ShowPopUpBox(string.Format(gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHAPTER_COMPLETE"), chapterID), 0, null);
+		ShowPopUpBox(string.Format(gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHAPTER_COMPLETE"), chapterID), (int)PopupMessageReason.NONE, null);
 		if (partnerID > 0 || itemID > 0)
 		{
 			CardGet(partnerID, itemID);
@@ -290,7 +290,7 @@ public class Main : MonoBehaviour
 
 	public static void SetDungeonCompleteAnim(uint endingScore, uint lastHighestScore)
 	{
-		ShowPopUpBox(string.Format(gGlobal.gCSVManager.m_stringTableData.Get("MSG_DUNGEON_COMPLETE"), endingScore, lastHighestScore), 0, null);
+		ShowPopUpBox(string.Format(gGlobal.gCSVManager.m_stringTableData.Get("MSG_DUNGEON_COMPLETE"), endingScore, lastHighestScore), (int)PopupMessageReason.NONE, null);
 	}
 
 	/// <summary>
@@ -299,7 +299,7 @@ public class Main : MonoBehaviour
 	/// </summary>
 	public static void SetStrongEnemyAnim(uint enemyID, ushort level, bool isHelper)
 	{
-		ShowPopUpBox(string.Format(gGlobal.gCSVManager.m_stringTableData.Get("MSG_STRONG_ENEMY_APPEAR"), enemyID, level), 0, null);
+		ShowPopUpBox(string.Format(gGlobal.gCSVManager.m_stringTableData.Get("MSG_STRONG_ENEMY_APPEAR"), enemyID, level), (int)PopupMessageReason.NONE, null);
 	}
 
 	/// <summary>
@@ -333,7 +333,7 @@ public class Main : MonoBehaviour
 
 	public static void ShowLevelupBox()
 	{
-		ShowPopUpBox(string.Format(gGlobal.gCSVManager.m_stringTableData.Get("MSG_LEVEL_UP"), gPlayer.gAccount.LV), 0, null);
+		ShowPopUpBox(string.Format(gGlobal.gCSVManager.m_stringTableData.Get("MSG_LEVEL_UP"), gPlayer.gAccount.LV), (int)PopupMessageReason.NONE, null);
 	}
 
 	/// <summary>

@@ -232,7 +232,7 @@ public class PanelCountryWar : MonoBehaviour
 
 	private static void ShowResult(string key, params object[] args)
 	{
-		Main.ShowPopUpBox(string.Format(Text(key), args), 0, null);
+		Main.ShowPopUpBox(string.Format(Text(key), args), (int)PopupMessageReason.NONE, null);
 	}
 
 	/// <summary>

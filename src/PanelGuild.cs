@@ -304,7 +304,7 @@ public class PanelGuild : MonoBehaviour
 
 	public void GuildApplyReply(byte iResult)
 	{
-		Main.ShowPopUpBox(Text(iResult == 0 ? "MSG_GUILD_APPLY_SENT" : "MSG_GUILD_ACTION_ERROR_1"), 0, null);
+		Main.ShowPopUpBox(Text(iResult == 0 ? "MSG_GUILD_APPLY_SENT" : "MSG_GUILD_ACTION_ERROR_1"), (int)PopupMessageReason.NONE, null);
 	}
 
 	public void GuildHistoryUpdate(uint iLastMsgNo, NetGroup histGrp)

@@ -48,7 +48,7 @@ public class PanelMarket : MonoBehaviour
 			}
 			else
 			{
-				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHARGE_SHOP_NOT_COMPLETED"), 0, null);
+				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHARGE_SHOP_NOT_COMPLETED"), (int)PopupMessageReason.NONE, null);
 			}
 		});
 	}

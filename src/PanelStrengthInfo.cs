@@ -8,6 +8,6 @@ public class PanelStrengthInfo : MonoBehaviour
 	public void AddExtraAttributeCallBack(byte result)
 	{
 		string key = result == 0 ? "MSG_EXTRA_ATTRIBUTE_SUCCESS" : "MSG_EXTRA_ATTRIBUTE_FAIL";
-		Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get(key), 0, null);
+		Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get(key), (int)PopupMessageReason.NONE, null);
 	}
 }

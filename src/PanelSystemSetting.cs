@@ -18,6 +18,6 @@ public class PanelSystemSetting : MonoBehaviour
 		{
 			key = "MSG_REGISTER_MESSAGE_3";
 		}
-		Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get(key), 0, null);
+		Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get(key), (int)PopupMessageReason.NONE, null);
 	}
 }

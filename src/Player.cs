@@ -384,22 +384,22 @@ public class Player : Player_Client
 		if((PK_REQUEST_CODE)resultCode == PK_REQUEST_CODE.PK_REQUEST_CODE_FAIL_NOT_FRIEND)
 		{ // not friend
 			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_PK_ERROR_NOT_FRIEND"),
-							  0, null);
+							  (int)PopupMessageReason.NONE, null);
 		}
 		else if((PK_REQUEST_CODE)resultCode == PK_REQUEST_CODE.PK_REQUEST_CODE_FAIL_PROTECT_TIME)
 		{ // target level not in protection level
 			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_PK_ERROR_PROTECT_TIME"),
-							  0, null);
+							  (int)PopupMessageReason.NONE, null);
 		}
 		else if((PK_REQUEST_CODE)resultCode == PK_REQUEST_CODE.PK_REQUEST_CODE_FAIL_DAILY_LIMIT)
 		{ // exceed fight daily limit
 			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_PK_FAIL_DAYLIMIT"),
-							  0, null);
+							  (int)PopupMessageReason.NONE, null);
 		}
 		else if((PK_REQUEST_CODE)resultCode == PK_REQUEST_CODE.PK_REQUEST_CODE_NOT_IN_SAME_GUILD)
 		{ // not in same guild, for country war
 			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_PK_FAIL_NOT_IN_SAME_GUILD"),
-							  0, null); 
+							  (int)PopupMessageReason.NONE, null); 
 		}
 		Main.HideWaitingPanel();
 	}
@@ -490,23 +490,23 @@ public class Player : Player_Client
 			switch (result) {
 			case 10 :
 				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHAR_CREATE_NICKNAME_INVITE_FAIL"),
-								  0, null);
+								  (int)PopupMessageReason.NONE, null);
 				break;
 			case 5 :
 				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHAR_CREATE_NICKNAME_TOO_LONG"),
-								  0, null);
+								  (int)PopupMessageReason.NONE, null);
 				break;
 			case 7 :
 				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHAR_CREATE_ACCT_NICKNAME_INVALID"),
-								  0, null);
+								  (int)PopupMessageReason.NONE, null);
 				break;
 			case 2 :
 				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHAR_CREATE_NICKNAME_REPEAT"),
-								  0, null);
+								  (int)PopupMessageReason.NONE, null);
 				break;
 			default:
 				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHAR_CREATE_NICKNAME_REPEAT"),
-								  0, null);
+								  (int)PopupMessageReason.NONE, null);
 				break;
 			}
 		}
@@ -528,7 +528,7 @@ public class Player : Player_Client
 		Main.gUIManager.panelPKList.InitMenu(players);
 		if(players.GetCount() == 0)
 			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_SEARCH_PLAYER_REPLY"),
-							  0, null);
+							  (int)PopupMessageReason.NONE, null);
 		if(!Main.gPlayer.TutorialCompleted)
 			Main.gUIManager.panelTutorial.NextTutorial();
 	}
@@ -641,7 +641,7 @@ public class Player : Player_Client
 	{
 		Main.HideWaitingPanel();
 		Main.gUIManager.panelMission.MissionCancel();
-		Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_DO_QUEST_FAIL"), 0, null);
+		Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_DO_QUEST_FAIL"), (int)PopupMessageReason.NONE, null);
 	}
 	
 	public override void CB_Rewards(uint exp, uint bonusExp, uint money, uint bonusMoney,
@@ -752,7 +752,7 @@ public class Player : Player_Client
 		Main.HideWaitingPanel();
 		Main.gUIManager.panelPKList.InitMenu(accountGrp);
 		if(accountGrp.GetCount() == 0)
-			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_SEARCH_PLAYER_REPLY"), 0, null);
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_SEARCH_PLAYER_REPLY"), (int)PopupMessageReason.NONE, null);
 		if(!Main.gPlayer.TutorialCompleted)
 			Main.gUIManager.panelTutorial.NextTutorial();
 	}
@@ -762,7 +762,7 @@ public class Player : Player_Client
 		if(itemID == 0)
 		{
 			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_GET_STACK_ITEM_FAIL"), 
-							  0, null);
+							  (int)PopupMessageReason.NONE, null);
 		}
 	}
 	
@@ -771,13 +771,13 @@ public class Player : Player_Client
 		// 3 is the only success code. Every other value counts as a failure.
 		if(sendResult == 3)
 		{
-			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_SEND_MAIL_SUCCESS"), 0, null);
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_SEND_MAIL_SUCCESS"), (int)PopupMessageReason.NONE, null);
 			if(Main.gUIManager.panelNewMailGO.activeSelf)
 			{
 				Main.gUIManager.panelNewMail.HidePanel();
 			}
 		}else{
-			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_SEND_MAIL_FAILURE"), 0, null);
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_SEND_MAIL_FAILURE"), (int)PopupMessageReason.NONE, null);
 		}
 	}
 	
@@ -803,7 +803,7 @@ public class Player : Player_Client
 		}
 		else
 		{
-			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_DELETE_MAIL_FAILURE"), 0, null);
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_DELETE_MAIL_FAILURE"), (int)PopupMessageReason.NONE, null);
 		}
 		
 	}
@@ -852,7 +852,7 @@ public class Player : Player_Client
 		}
 		else
 		{
-			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_GET_ATTACHMENT_FAILURE"), 0, null);
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_GET_ATTACHMENT_FAILURE"), (int)PopupMessageReason.NONE, null);
 		}
 	}
 	
@@ -924,7 +924,7 @@ public class Player : Player_Client
 		if(onlinePlayerList.GetCount() > 0)
 			Main.gUIManager.panelFriendList.setupSearchPlayerList(onlinePlayerList);
 		else
-			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_SEARCH_PLAYER_REPLY"), 0, null);
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_SEARCH_PLAYER_REPLY"), (int)PopupMessageReason.NONE, null);
 	}
 	
 	public override void CB_SendFriendRequest( byte result )
@@ -939,7 +939,7 @@ public class Player : Player_Client
 		{
 			_message = Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_REQUEST_FRIEND_FAILURE_2");
 		}
-		Main.ShowPopUpBox(_message, 0, null);
+		Main.ShowPopUpBox(_message, (int)PopupMessageReason.NONE, null);
 		Main.HideWaitingPanel();
 	}
 	
@@ -960,7 +960,7 @@ public class Player : Player_Client
 			_message = Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_ACCEPT_FRIEND_FAILURE_3");
 		}
 		Main.HideWaitingPanel();
-		Main.ShowPopUpBox(_message, 0, null);
+		Main.ShowPopUpBox(_message, (int)PopupMessageReason.NONE, null);
 	}
 
 	public override void CB_DeleteFriend(bool bNotify, uint target_id)
@@ -973,7 +973,7 @@ public class Player : Player_Client
 				_message = Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_DELETE_FRIEND_FAILURE");
 			}
 			Main.HideWaitingPanel();
-			Main.ShowPopUpBox(_message, 0, null);
+			Main.ShowPopUpBox(_message, (int)PopupMessageReason.NONE, null);
 		}
 		// The friend list is told about the deletion even without bNotify and even when target_id
 		// is 0.
@@ -1020,9 +1020,9 @@ public class Player : Player_Client
 		if(iActionType == 1)
 		{
 			if(iErrorKey == 1)
-				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_ACTION_ERROR_1"), 0, null);
+				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_ACTION_ERROR_1"), (int)PopupMessageReason.NONE, null);
 			else if(iErrorKey == 2)
-				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_ACTION_ERROR_2"), 0, null);	
+				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_ACTION_ERROR_2"), (int)PopupMessageReason.NONE, null);	
 			// After a type 1 error the pending mission is cancelled. The mission panel is checked
 			// before the guild mission page.
 			if(Main.gUIManager.panelMissionGO.activeSelf && Main.gUIManager.panelMission.curMissionID != 0) {
@@ -1035,27 +1035,27 @@ public class Player : Player_Client
 		{
 			// Keys 6 to 9 map to texts 9 to 12, because text 8 belongs to action type 3.
 			if(iErrorKey == 1)
-				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_ACTION_ERROR_3"), 0, null);
+				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_ACTION_ERROR_3"), (int)PopupMessageReason.NONE, null);
 			else if(iErrorKey == 2)
-				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_ACTION_ERROR_4"), 0, null);
+				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_ACTION_ERROR_4"), (int)PopupMessageReason.NONE, null);
 			else if(iErrorKey == 3)
-				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_ACTION_ERROR_5"), 0, null);	
+				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_ACTION_ERROR_5"), (int)PopupMessageReason.NONE, null);	
 			else if(iErrorKey == 4)
-				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_ACTION_ERROR_6"), 0, null);
+				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_ACTION_ERROR_6"), (int)PopupMessageReason.NONE, null);
 			else if(iErrorKey == 5)
-				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_ACTION_ERROR_7"), 0, null);
+				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_ACTION_ERROR_7"), (int)PopupMessageReason.NONE, null);
 			else if(iErrorKey == 6)
-				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_ACTION_ERROR_9"), 0, null);	
+				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_ACTION_ERROR_9"), (int)PopupMessageReason.NONE, null);	
 			else if(iErrorKey == 7)
-				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_ACTION_ERROR_10"), 0, null);
+				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_ACTION_ERROR_10"), (int)PopupMessageReason.NONE, null);
 			else if(iErrorKey == 8)
-				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_ACTION_ERROR_11"), 0, null);	
+				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_ACTION_ERROR_11"), (int)PopupMessageReason.NONE, null);	
 			else if(iErrorKey == 9)
-				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_ACTION_ERROR_12"), 0, null);	
+				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_ACTION_ERROR_12"), (int)PopupMessageReason.NONE, null);	
 		}
 		else if(iActionType == 3)
 		{
-			 Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_ACTION_ERROR_8"), 0, null);
+			 Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_ACTION_ERROR_8"), (int)PopupMessageReason.NONE, null);
 		}
 	}
 
@@ -1095,12 +1095,12 @@ public class Player : Player_Client
 		{
 			string s = Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_SELL_CARD_MESSAGE_1");
 			s = string.Format(s, iMoneyEarn, iCMoneyEarn);
-			Main.ShowPopUpBox(s, 0, null);
+			Main.ShowPopUpBox(s, (int)PopupMessageReason.NONE, null);
 		}
 		else
 		{
 			string s = Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_SELL_CARD_MESSAGE_2");
-			Main.ShowPopUpBox(s, 0, null);
+			Main.ShowPopUpBox(s, (int)PopupMessageReason.NONE, null);
 		}
 	}
 
@@ -1199,7 +1199,7 @@ public class Player : Player_Client
 			Main.playSound("Audio/rtp_sfx26");
 		}	
 		else
-			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHARGE_SHOP_ERROR_" + iResult), 0, null);
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHARGE_SHOP_ERROR_" + iResult), (int)PopupMessageReason.NONE, null);
 	}
 	
 	public override void CB_MixProduct(uint resultType, uint resultID)
@@ -1208,7 +1208,7 @@ public class Player : Player_Client
 		// A resultID of 0 means failure.
 		if(resultID == 0)
 		{
-			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_MIX_ITEM_RESULT_1"), 0, null);
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_MIX_ITEM_RESULT_1"), (int)PopupMessageReason.NONE, null);
 		}
 		else
 		{
@@ -1294,7 +1294,7 @@ public class Player : Player_Client
 		}
 		else
 		{
-			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_REWARD_GOT_FAIL"), 0, null);
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_REWARD_GOT_FAIL"), (int)PopupMessageReason.NONE, null);
 		}
 	}	
 	
@@ -1306,7 +1306,7 @@ public class Player : Player_Client
 	{
 		if(iRewardID== 0)
 		{ //領取獎勵失敗	
-			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_SHARE_REWARD_FAIL"), 0, null);
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_SHARE_REWARD_FAIL"), (int)PopupMessageReason.NONE, null);
 		}
 		else
 		{
@@ -1330,7 +1330,7 @@ public class Player : Player_Client
 				}
 			}
 			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_SHARE_REWARD_GOT") + itemName, 
-						   0, null);
+						   (int)PopupMessageReason.NONE, null);
 			
 		}
 	}
@@ -1457,7 +1457,7 @@ public class Player : Player_Client
 		Main.HideWaitingPanel();
 		if(iResult == 1)
 		{	
-			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_BOSS_ATTACK_MESSAGE_1"), 0, null);
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_BOSS_ATTACK_MESSAGE_1"), (int)PopupMessageReason.NONE, null);
 			if(Main.gUIManager.panelBossDetail != null && Main.gUIManager.panelBossDetailGO.activeSelf)
 			{
 				Main.gUIManager.panelBossDetail.HidePanel();
@@ -1465,7 +1465,7 @@ public class Player : Player_Client
 		}
 		else if(iResult == 2)
 		{
-			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_BOSS_ATTACK_MESSAGE_2"), 0, null);
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_BOSS_ATTACK_MESSAGE_2"), (int)PopupMessageReason.NONE, null);
 			if(Main.gUIManager.panelBossDetail != null && Main.gUIManager.panelBossDetailGO.activeSelf)
 			{
 				Main.gUIManager.panelBossDetail.HidePanel();
@@ -1473,11 +1473,11 @@ public class Player : Player_Client
 		}
 		else if(iResult == 3)
 		{
-			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_BOSS_ATTACK_MESSAGE_3"), 0, null);
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_BOSS_ATTACK_MESSAGE_3"), (int)PopupMessageReason.NONE, null);
 		}
 		else if(iResult == 4)
 		{
-			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_BOSS_ATTACK_MESSAGE_4"), 0, null);
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_BOSS_ATTACK_MESSAGE_4"), (int)PopupMessageReason.NONE, null);
 			if(Main.gUIManager.panelBossDetail != null && Main.gUIManager.panelBossDetailGO.activeSelf)
 			{
 				Main.gUIManager.panelBossDetail.HidePanel();
@@ -1485,11 +1485,11 @@ public class Player : Player_Client
 		}
 		else if(iResult == 5)
 		{
-			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_BOSS_ATTACK_MESSAGE_5"), 0, null);
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_BOSS_ATTACK_MESSAGE_5"), (int)PopupMessageReason.NONE, null);
 		}
 		else if(iResult == 6)
 		{
-			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_BOSS_ATTACK_MESSAGE_6"), 0, null);
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_BOSS_ATTACK_MESSAGE_6"), (int)PopupMessageReason.NONE, null);
 		}
 	}
 	
@@ -1637,7 +1637,7 @@ public class Player : Player_Client
 	{
 		Main.HideWaitingPanel();
 		Main.gUIManager.panelGuild.GuildMissionCancel();
-		Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_DO_QUEST_FAIL"), 0, null);
+		Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_DO_QUEST_FAIL"), (int)PopupMessageReason.NONE, null);
 	}
 	
 	public override void CB_GuildQuestRewards(uint guildExp, uint bonusGuildExp, uint partner_id, uint item_id, byte rewardType)
@@ -1704,7 +1704,7 @@ public class Player : Player_Client
 				// 已無勢力可選時由服務器告知
 				_content = "MSG_GUILD_ACTION_ERROR_6";
 			}
-			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get(_content), 0, null);
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get(_content), (int)PopupMessageReason.NONE, null);
 		}
 		
 		Main.HideWaitingPanel();
@@ -1748,7 +1748,7 @@ public class Player : Player_Client
 			if(iAction == 1)
 			{ // accept
 				Main.gUIManager.panelGuild.GuildRemoveApplicant(iTargetID);
-				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_GUILD_PAGE_APPLICANT_ACCEPT_APPLICANT"), 0, null);
+				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_GUILD_PAGE_APPLICANT_ACCEPT_APPLICANT"), (int)PopupMessageReason.NONE, null);
 				if(Main.gUIManager.panelGuildJoinRequestPopGO.activeSelf)
 				{
 					Main.gUIManager.panelGuildJoinRequestPop.HidePanel();
@@ -1757,7 +1757,7 @@ public class Player : Player_Client
 			else if(iAction == 0)
 			{ // refuse
 				Main.gUIManager.panelGuild.GuildRemoveApplicant(iTargetID);
-				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_GUILD_PAGE_APPLICANT_REJECT_APPLICANT"), 0, null);
+				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_GUILD_PAGE_APPLICANT_REJECT_APPLICANT"), (int)PopupMessageReason.NONE, null);
 				if(Main.gUIManager.panelGuildJoinRequestPopGO.activeSelf)
 				{
 					Main.gUIManager.panelGuildJoinRequestPop.HidePanel();
@@ -1768,11 +1768,11 @@ public class Player : Player_Client
 		{ // failed
 			if(iAction == 2)
 			{ // quit
-				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_GUILD_QUIT_ERROR"), 0, null);
+				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_GUILD_QUIT_ERROR"), (int)PopupMessageReason.NONE, null);
 			}
 			else
 			{
-				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_GUILD_ACTION_ERROR_1"), 0, null);
+				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_GUILD_ACTION_ERROR_1"), (int)PopupMessageReason.NONE, null);
 			}
 		}
 	}
@@ -1792,7 +1792,7 @@ public class Player : Player_Client
 		}
 		else 
 		{
-			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_GUILD_ACTION_ERROR_1"), 0, null);
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_GUILD_ACTION_ERROR_1"), (int)PopupMessageReason.NONE, null);
 		}
 	}
 	
@@ -1802,7 +1802,7 @@ public class Player : Player_Client
 		{
 			if(iResult != 0)
 			{
-				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_GUILD_ACTION_ERROR_1"), 0, null); 
+				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_GUILD_ACTION_ERROR_1"), (int)PopupMessageReason.NONE, null); 
 			}
 		}
 	}
@@ -1863,7 +1863,7 @@ public class Player : Player_Client
 		}
 		else
 		{
-			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_GUILD_ACTION_ERROR_1"), 0, null);
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_GUILD_ACTION_ERROR_1"), (int)PopupMessageReason.NONE, null);
 		}
 	}
 	
@@ -1880,7 +1880,7 @@ public class Player : Player_Client
 		Main.HideWaitingPanel();
 		if(iResult != 0)
 		{
-			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_GUILD_ACTION_ERROR_1"), 0, null);
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_GUILD_ACTION_ERROR_1"), (int)PopupMessageReason.NONE, null);
 		}
 	}
 	
@@ -1889,7 +1889,7 @@ public class Player : Player_Client
 		Main.HideWaitingPanel();
 		if(iResult != 0)
 		{
-			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_GUILD_ACTION_ERROR_1"), 0, null);
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_GUILD_ACTION_ERROR_1"), (int)PopupMessageReason.NONE, null);
 		}
 	}
 
@@ -1904,7 +1904,7 @@ public class Player : Player_Client
 		}
 		else
 		{
-			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_GUILD_ACTION_ERROR_1"), 0, null);
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_GUILD_ACTION_ERROR_1"), (int)PopupMessageReason.NONE, null);
 		}
 	}
 	
@@ -1939,7 +1939,7 @@ public class Player : Player_Client
 				{
 					_content = "MSG_GUILD_ACTION_ERROR_13";
 				}
-				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get(_content), 0, null);
+				Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get(_content), (int)PopupMessageReason.NONE, null);
 			}
 			else
 			{
@@ -1980,7 +1980,7 @@ public class Player : Player_Client
 			{
 				_content = "MSG_GUILD_ACTION_ERROR_9";
 			}
-			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get(_content), 0, null);
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get(_content), (int)PopupMessageReason.NONE, null);
 			Main.HideWaitingPanel();
 		}
 	}
@@ -2006,7 +2006,7 @@ public class Player : Player_Client
 	{
 		if(iResult == 1)
 		{
-			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_ENABLE_DEFEND_TEAM_REPLY_0"), 0, null);
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_ENABLE_DEFEND_TEAM_REPLY_0"), (int)PopupMessageReason.NONE, null);
 		}
 	}
 	
@@ -2016,7 +2016,7 @@ public class Player : Player_Client
 		// Codes 0 and 8 produce no popup. Every other code shows the same failure text.
 		if(result != 0 && result != 8)
 		{
-			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHALLENGE_REPLY_0"), 0, null);
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHALLENGE_REPLY_0"), (int)PopupMessageReason.NONE, null);
 		}
 	}
 	
@@ -2082,7 +2082,7 @@ public class Player : Player_Client
 			{
 				_content = "MSG_DUNGEON_DO_CHAIN_BATTLE_REPLY_3";
 			}
-			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get(_content), 0, null);
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get(_content), (int)PopupMessageReason.NONE, null);
 		}
 	}
 		
@@ -2096,11 +2096,11 @@ public class Player : Player_Client
 		Main.HideWaitingPanel();
 		if(iResult == 0)
 		{
-			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_DUNGEON_RESET_CHAIN_BATTLE_REPLY_0"), 0, null);
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_DUNGEON_RESET_CHAIN_BATTLE_REPLY_0"), (int)PopupMessageReason.NONE, null);
 		}
 		else
 		{
-			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_DUNGEON_RESET_CHAIN_BATTLE_REPLY_1"), 0, null);
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_DUNGEON_RESET_CHAIN_BATTLE_REPLY_1"), (int)PopupMessageReason.NONE, null);
 		}
 	}
 	
@@ -2133,7 +2133,7 @@ public class Player : Player_Client
 		{
 			_content = "MSG_DUNGEON_CHAIN_BATTLE_RECOVER_REPLY_6";
 		}
-		Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get(_content), 0, null);
+		Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get(_content), (int)PopupMessageReason.NONE, null);
 	}
 	
 	public override void CB_ChainBattleAddAttrib(byte iResult)
@@ -2145,7 +2145,7 @@ public class Player : Player_Client
 		}
 		else 
 		{	
-			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_DUNGEON_CHAIN_BATTLE_ADD_ATTRIB_REPLY_1"), 0, null);
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_DUNGEON_CHAIN_BATTLE_ADD_ATTRIB_REPLY_1"), (int)PopupMessageReason.NONE, null);
 		}
 	}
 	
@@ -2300,7 +2300,7 @@ public class Player : Player_Client
 		}
 		else
 		{
-			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_COUNTRYWAR_JOIN_BATTLE_FAIL_" + iResult ), 0, null);
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_COUNTRYWAR_JOIN_BATTLE_FAIL_" + iResult ), (int)PopupMessageReason.NONE, null);
 			Main.gUIManager.panellAllBattleGO.SetActive(false);
 		}
 		Main.HideWaitingPanel();
@@ -2604,7 +2604,7 @@ public class Player : Player_Client
 		{
 			// The failure code is appended to the key. Example: code 3 looks up
 			// MSG_COPPER_SHOP_BUY_ERROR_3.
-			Main.ShowPopUpBox( Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_COPPER_SHOP_BUY_ERROR_" + iResult ) , 0, null );
+			Main.ShowPopUpBox( Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_COPPER_SHOP_BUY_ERROR_" + iResult ) , (int)PopupMessageReason.NONE, null );
 		}
 	}
 	
@@ -2614,14 +2614,14 @@ public class Player : Player_Client
 		{
 			Main.gUIManager.panelFormation.CB_SetAsMainTeam();
 			
-			Main.ShowPopUpBox( Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHANGE_TEAM_AS_MAIN_TEAM_SUCCESS"), 0, null);
+			Main.ShowPopUpBox( Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHANGE_TEAM_AS_MAIN_TEAM_SUCCESS"), (int)PopupMessageReason.NONE, null);
 			Main.gUIManager.SwapPanel(Main.gUIManager.panelMainPartnerGO);
 		}
 		else 
 		{
 			// Each failure code needs its own MSG_CHANGE_TEAM_AS_MAIN_TEAM_ERROR_ entry with the
 			// code appended.
-			Main.ShowPopUpBox( Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHANGE_TEAM_AS_MAIN_TEAM_ERROR_" + iResult ), 0, null);
+			Main.ShowPopUpBox( Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHANGE_TEAM_AS_MAIN_TEAM_ERROR_" + iResult ), (int)PopupMessageReason.NONE, null);
 		}
 	}
 	
@@ -2630,13 +2630,13 @@ public class Player : Player_Client
 		if ( iResult == 0 )
 		{
 			Main.gUIManager.panelCopperShop.RefreshStampAndCopperCoin();
-			Main.ShowPopUpBox( Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_COPPER_SHOP_SELL_SUCCESS") , 0, null );
+			Main.ShowPopUpBox( Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_COPPER_SHOP_SELL_SUCCESS") , (int)PopupMessageReason.NONE, null );
 		}
 		else
 		{
 			// This key has no underscore before the code. Example: code 2 looks up
 			// MSG_COPPER_SHOP_SELL_FAIL2.
-			Main.ShowPopUpBox( Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_COPPER_SHOP_SELL_FAIL"+iResult ) , 0, null );
+			Main.ShowPopUpBox( Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_COPPER_SHOP_SELL_FAIL"+iResult ) , (int)PopupMessageReason.NONE, null );
 		}
 		
 	}

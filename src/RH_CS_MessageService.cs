@@ -215,16 +215,16 @@ public class MessageService : MessageService_Client
                 }
                 else
                 {
-                    Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHAR_LOGIN_FAIL"), 0, null);
+                    Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHAR_LOGIN_FAIL"), (int)PopupMessageReason.NONE, null);
                 }
                 break;
             case LoginResultEnum.LOGIN_FAILED_WRONG_PASSWORD:
                 Main.HideWaitingPanel();
-                Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHAR_LOGIN_FAIL"), 0, null);
+                Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHAR_LOGIN_FAIL"), (int)PopupMessageReason.NONE, null);
                 break;
             case LoginResultEnum.LOGIN_SUCCESSED_NEED_KICK:
                 Main.HideWaitingPanel();
-                Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHAR_LOGIN_KICK"), 0, null);
+                Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHAR_LOGIN_KICK"), (int)PopupMessageReason.NONE, null);
                 break;
             case LoginResultEnum.LOGIN_SUCCESSED:
                 // Success does not hide the waiting panel; CB_SynPlayer hides it.
@@ -239,7 +239,7 @@ public class MessageService : MessageService_Client
                 break;
             case LoginResultEnum.LOGIN_FAILED_BANNED:
                 Main.HideWaitingPanel();
-                Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_LOGIN_ACCOUNT_BANNED"), 0, null);
+                Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_LOGIN_ACCOUNT_BANNED"), (int)PopupMessageReason.NONE, null);
                 break;
             default:
                 Logger.LogMessage("CB_LoginResult:" + loginResult);
@@ -279,10 +279,10 @@ public class MessageService : MessageService_Client
         switch (result)
         {
             case (byte)CommonEnum.CreateAccountResultEnum.CREATE_ACCT_NIL:
-                Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHAR_CREATE_FAIL"), 0, null);
+                Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHAR_CREATE_FAIL"), (int)PopupMessageReason.NONE, null);
                 break;
             case (byte)CommonEnum.CreateAccountResultEnum.CREATE_ACCT_LOGINNAME_ALREADY_EXISTS:
-                Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_REGISTER_MESSAGE_3"), 0, null);
+                Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_REGISTER_MESSAGE_3"), (int)PopupMessageReason.NONE, null);
                 // A taken login name under social login also logs out of the social account.
                 if (Main.sociallogin>0)
                 {
@@ -290,7 +290,7 @@ public class MessageService : MessageService_Client
                 }
                 break;
             case (byte)CommonEnum.CreateAccountResultEnum.CREATE_ACCT_NICKNAME_ALREADY_EXISTS:
-                Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHAR_CREATE_FAIL"), 0, null);
+                Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHAR_CREATE_FAIL"), (int)PopupMessageReason.NONE, null);
                 break;
             case (byte)CommonEnum.CreateAccountResultEnum.CREATE_ACCT_SUCCESS:
                 Logger.LogMessage("create account success");
@@ -312,7 +312,7 @@ public class MessageService : MessageService_Client
                 PlayerPrefs.Save();
                 break;
             case (byte)CommonEnum.CreateAccountResultEnum.CREATE_ACCT_NO_INVITER:
-                Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHAR_NO_INVIRER"), 0, null);
+                Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHAR_NO_INVIRER"), (int)PopupMessageReason.NONE, null);
                 break;
             default:
                 break;
@@ -325,7 +325,7 @@ public class MessageService : MessageService_Client
         // A false flag is ignored without any message.
         if (bLogout)
         {
-            Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_RELOGIN_KICK"), 11, null);
+            Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_RELOGIN_KICK"), (int)PopupMessageReason.SAME_ACCOUNT_LOGIN, null);
         }
     }
 
