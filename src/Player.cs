@@ -907,8 +907,8 @@ public class Player : Player_Client
 				bFirstTimeSyncItem = true;
 			}
 			sStackItemMap.Add(_iT.stackItem_id, _iT);
-			// Item type 4 is never announced.
-			if(!bFirstTimeSyncItem && bNotify && _iT.itemData.Item_type != 4)
+			// A paper item is never announced.
+			if(!bFirstTimeSyncItem && bNotify && _iT.itemData.Item_type != RTPItemCSV.ITEM_TYPE_PAPER)
 			{
 				string _MessageBoxString = "0|[00DD00]" + Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_GOT") + " "
 												+ _iT.itemData.Name + "[-]";
@@ -1833,9 +1833,9 @@ public class Player : Player_Client
 					RTPItemCSV item = Main.gGlobal.gCSVManager.m_rtpItemData.GetRTPItemData( IDList[i] );
 					if(item != null)
 					{
-						// Any item type from 4 up counts as a stack item here, unlike the explicit
+						// Any item type from paper up counts as a stack item here, unlike the explicit
 						// type lists used by the other purchase handlers.
-						if(item.Item_type >= 4)
+						if(item.Item_type >= RTPItemCSV.ITEM_TYPE_PAPER)
 						{	
 							Main.StackItemGet(PanelPopupGetItemAnim.ANIM_ITEM_TYPE_STACK_ITEM, IDList[i], 1);
 						}
