@@ -8,7 +8,7 @@ public class RTPItemCSV
 	/// </summary>
 	public static int ITEM_TYPE_WEAPON= 1; //武器
 	public static int ITEM_TYPE_ARMOR =2;  //防具
-	public static int ITEM_TYPE_EQUIRTMENT = 3; //アクセ
+	public static int ITEM_TYPE_ACCESSORY = 3; //アクセ
 	public static int ITEM_TYPE_PAPER = 4; //オールウェンカード
 	public static int ITEM_TYPE_STACK_ITEM = 5; //スタックアイテム
 	public static int ITEM_TYPE_ELEMENT = 6; //宝石原石
