@@ -1,4 +1,5 @@
 using UnityEngine;
+using RPGNetwork;
 
 /// <summary>
 /// One row of the ranking list: the rank, the name and the value the ranking counts, for a player
@@ -45,12 +46,12 @@ public class OneRankingInfo : MonoBehaviour
 	/// </summary>
 	private static string AccountScore(byte scoreType, RTPAccount account)
 	{
-		switch (scoreType)
+		switch ((RankValueType)scoreType)
 		{
-			case 0: return account.renown.ToString();
-			case 1: return account.point.ToString();
-			case 2: return account.eventRenown.ToString();
-			case 3: return account.chainPoint.ToString();
+			case RankValueType.renow: return account.renown.ToString();
+			case RankValueType.point: return account.point.ToString();
+			case RankValueType.event_renow: return account.eventRenown.ToString();
+			case RankValueType.chain_point: return account.chainPoint.ToString();
 			default: return string.Empty;
 		}
 	}

@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using Dradenia.Network;
+using RPGNetwork;
 
 /// <summary>
 /// Leaderboard panel. rankIndex cycles through the configured rankings, and each server reply fills
@@ -80,7 +81,7 @@ public class PanelRankList : MonoBehaviour
 		if(rankingData == null)
 			return;
 		
-		if(rankingData.ranking_scoreType == 0)
+		if((RankValueType)rankingData.ranking_scoreType == RankValueType.renow)
 		{
 			if(lastValue != Main.gPlayer.gAccount.renown)
 			{
@@ -88,7 +89,7 @@ public class PanelRankList : MonoBehaviour
 				lblSelfValue.text = lastValue.ToString();
 			}
 		}
-		else if(rankingData.ranking_scoreType == 1)
+		else if((RankValueType)rankingData.ranking_scoreType == RankValueType.point)
 		{
 			if(lastValue != Main.gPlayer.gAccount.point)
 			{
@@ -96,7 +97,7 @@ public class PanelRankList : MonoBehaviour
 				lblSelfValue.text = lastValue.ToString();
 			}
 		}
-		else if(rankingData.ranking_scoreType == 2)
+		else if((RankValueType)rankingData.ranking_scoreType == RankValueType.event_renow)
 		{
 			if(lastValue != Main.gPlayer.gAccount.eventRenown)
 			{
@@ -104,7 +105,7 @@ public class PanelRankList : MonoBehaviour
 				lblSelfValue.text = lastValue.ToString();
 			}
 		}
-		else if(rankingData.ranking_scoreType == 3)
+		else if((RankValueType)rankingData.ranking_scoreType == RankValueType.chain_point)
 		{
 			if(lastValue != Main.gPlayer.gAccount.chainPoint)
 			{
@@ -112,7 +113,7 @@ public class PanelRankList : MonoBehaviour
 				lblSelfValue.text = lastValue.ToString();
 			}
 		}
-		else if(rankingData.ranking_scoreType == 4)
+		else if((RankValueType)rankingData.ranking_scoreType == RankValueType.guild_point)
 		{
 			// Guild score comes from the last SetupList reply, not from the account.
 			if(lastValue != playerGuildPoint)
@@ -293,15 +294,15 @@ public class PanelRankList : MonoBehaviour
 		lblRankTypeHeader.text = rankingData.ranking_name;
 		
 		// An unknown score type keeps the previous header.
-		if(rankingData.ranking_scoreType == 0)
+		if((RankValueType)rankingData.ranking_scoreType == RankValueType.renow)
 			lblSelfValueHeader.text = Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_RANKING_PAGE_SELF_RENOW_HEADER");
-		else if(rankingData.ranking_scoreType == 1)
+		else if((RankValueType)rankingData.ranking_scoreType == RankValueType.point)
 			lblSelfValueHeader.text = Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_RANKING_PAGE_SELF_POINT_HEADER");
-		else if(rankingData.ranking_scoreType == 2)
+		else if((RankValueType)rankingData.ranking_scoreType == RankValueType.event_renow)
 			lblSelfValueHeader.text = Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_RANKING_PAGE_SELF_EVENT_RENOW_HEADER");
-		else if(rankingData.ranking_scoreType == 3)
+		else if((RankValueType)rankingData.ranking_scoreType == RankValueType.chain_point)
 			lblSelfValueHeader.text = Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_RANKING_PAGE_SELF_CHAIN_POINT_HEADER");
-		else if(rankingData.ranking_scoreType == 4)
+		else if((RankValueType)rankingData.ranking_scoreType == RankValueType.guild_point)
 			lblSelfValueHeader.text = Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_RANKING_PAGE_GUILD_POINT_HEADER");
 	}
 }
