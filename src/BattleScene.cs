@@ -20,7 +20,7 @@ public class BattleScene : MonoBehaviour
 		labelTotalWave.text = isChainBattle ? string.Format(strings.Get("MSG_BATTLE_TOTAL_WAVE"), totalWave) : string.Empty;
 		labelTeamName.text = isChainBattle ? targetTeamName : string.Empty;
 		Common.DestroyChildren(waveList);
-		// The handlers clear battleInfos right after this call, so every row is made now.
+		// Most handlers clear battleInfos right after this call, so every row is made now.
 		foreach (BattleInfo info in battleInfos)
 		{
 			Common.AddLabelRow(waveList, "wave", string.Format(strings.Get("MSG_BATTLE_WAVE"), info.waveNum, info.targetNickName,

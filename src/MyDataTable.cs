@@ -12,7 +12,7 @@ public class MyDataTable
     public const char LIST_SEPARATOR = ';';
 
     /// <summary>
-    /// Dates are written as "2014-05-01" or "2014-05-01 12:00:00".
+    /// Dates are written as "2014-05-01", "2014-05-01 12:00" or "2014-05-01 12:00:00".
     /// </summary>
     private static readonly string[] DATE_FORMATS = { "yyyy-MM-dd", "yyyy-MM-dd HH:mm", "yyyy-MM-dd HH:mm:ss" };
 

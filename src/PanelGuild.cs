@@ -414,7 +414,7 @@ public class PanelGuild : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A count of seconds as hours:minutes:seconds.
+	/// A count of seconds as hours:minutes:seconds, led by the days from a day on (1.01:00:00).
 	/// </summary>
 	public static string TimeText(uint seconds)
 	{
