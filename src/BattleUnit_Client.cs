@@ -59,23 +59,17 @@ public abstract class BattleUnit_Client : NetObject
 
     public override void Process(ushort rpcID, PacketBuff packetBuff)
     {
-        RPC_BattleUnit_Enum en = (RPC_BattleUnit_Enum)rpcID;
+        switch ((RPC_BattleUnit_Enum)rpcID)
         {
-            switch (en)
-            {
-                case RPC_BattleUnit_Enum.RPC_BattleUnit_UP_STATE:
-                    if (true)
-                    {
-                        // ReadMask must run first, because UpdateAttribute decides what to read
-                        // from the mask it fills.
-                        ReadMask(packetBuff);
-                        UpdateAttribute(packetBuff);
-                    }
-                    break;
-                // Every other id, including DOWN_DIE, is dropped without reading the buffer.
-                default:
-                    break;
-            }
+            case RPC_BattleUnit_Enum.RPC_BattleUnit_UP_STATE:
+                // ReadMask must run first, because UpdateAttribute decides what to read
+                // from the mask it fills.
+                ReadMask(packetBuff);
+                UpdateAttribute(packetBuff);
+                break;
+            // Every other id, including DOWN_DIE, is dropped without reading the buffer.
+            default:
+                break;
         }
     }
 
