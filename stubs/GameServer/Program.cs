@@ -56,12 +56,12 @@ public static class Program
 		TcpListener listener = new TcpListener(IPAddress.Loopback, port);
 		listener.Start();
 		Console.Error.WriteLine("GameServer: listening on 127.0.0.1:" + port);
-		Take(listener.AcceptTcpClient());
+		UseConnection(listener.AcceptTcpClient());
 		Thread accept = new Thread(() =>
 		{
 			while (true)
 			{
-				Take(listener.AcceptTcpClient());
+				UseConnection(listener.AcceptTcpClient());
 			}
 		});
 		accept.IsBackground = true;
@@ -115,7 +115,7 @@ public static class Program
 	/// <summary>
 	/// Makes a new connection of the client the current one and starts reading it.
 	/// </summary>
-	private static void Take(TcpClient client)
+	private static void UseConnection(TcpClient client)
 	{
 		Console.Error.WriteLine("GameServer: client connected from " + client.Client.RemoteEndPoint);
 		current = client;

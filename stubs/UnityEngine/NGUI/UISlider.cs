@@ -6,11 +6,11 @@ using UnityEngine;
 /// </summary>
 public class UISlider : MonoBehaviour
 {
-	private float value;
+	private float fill;
 
 	public float sliderValue
 	{
-		get { return value; }
-		set { this.value = Mathf.Clamp01(value); }
+		get { return fill; }
+		set { fill = Mathf.Clamp01(value); }
 	}
 }
