@@ -1068,13 +1068,13 @@ public class Player : Player_Client
 				// Collection type 0 is a partner and anything else an item. Partners are counted
 				// by display ID, so several partner IDs sharing one display ID count once. Partner
 				// IDs missing from the table are skipped.
-				RTPPartnerCSV _id = Main.gGlobal.gCSVManager.m_rtpPartnerData.GetRTPPartnerData(collectionID[i]);
-				if(_id != null && !sPartnerCollection.Contains(_id.Char_Display_id))
+				RTPPartnerCSV partner = Main.gGlobal.gCSVManager.m_rtpPartnerData.GetRTPPartnerData(collectionID[i]);
+				if(partner != null && !sPartnerCollection.Contains(partner.Char_Display_id))
 				{
 					// The counters grow only alongside new list entries, so they match the list
 					// sizes. Reset clears both together.
 					partnerCardCollectNum ++;
-					sPartnerCollection.Add(_id.Char_Display_id);
+					sPartnerCollection.Add(partner.Char_Display_id);
 				}
 			}
 			else
