@@ -1440,7 +1440,7 @@ public abstract class RTPCountryWarRank_Client : NetObject
 	{
 	}
 	
-	public virtual void OnUpdateScroe(uint score)
+	public virtual void OnUpdateScore(uint score)
 	{
 	}
 
@@ -1460,10 +1460,10 @@ public abstract class RTPCountryWarRank_Client : NetObject
 			packetBuff.Read(ref attribute.guildName);
 			OnUpdateGuildName(attribute.guildName);
 		}
-		if (m_updateMask.IsUpdated((ushort)UpdateMask.scroeMask))
+		if (m_updateMask.IsUpdated((ushort)UpdateMask.scoreMask))
 		{
 			packetBuff.Read(ref attribute.score);
-			OnUpdateScroe(attribute.score);
+			OnUpdateScore(attribute.score);
 		}
 	}
 	/// <summary>
@@ -1473,7 +1473,7 @@ public abstract class RTPCountryWarRank_Client : NetObject
 	{
 	nameMask = 1,
 		guildNameMask = 2,
-		scroeMask = 3,
+		scoreMask = 3,
 
 		}
 	private struct _fields
