@@ -4,6 +4,7 @@ using Dradenia.Network;
 using RPGNetwork.Pt;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.TestScene;
 
 namespace Game.Tests
 {
@@ -13,11 +14,6 @@ namespace Game.Tests
 	/// </summary>
 	public class AccountCardAndMissionPanelTests
 	{
-		private static void Send(RPC_Player_Enum rpcID, Action<PacketBuff> write)
-		{
-			TestScene.Receive((ushort)rpcID, write);
-		}
-
 		/// <summary>
 		/// An object's class id, net id and update mask; its fields follow.
 		/// </summary>
@@ -84,16 +80,6 @@ namespace Game.Tests
 			string text = scene.ui.panelPopUpBox.labelMessage.text;
 			scene.ui.panelPopUpBox.labelMessage.text = string.Empty;
 			return text;
-		}
-
-		private static List<string> Rows(GameObject list)
-		{
-			List<string> rows = new List<string>();
-			foreach (Transform row in list.transform)
-			{
-				rows.Add(row.gameObject.GetComponent<UILabel>().text);
-			}
-			return rows;
 		}
 
 		[Fact]
@@ -169,7 +155,7 @@ namespace Game.Tests
 					p.Write(new List<uint>());
 				});
 				EngineLoop.RunFrame();
-				Assert.Equal(new List<string> { "Mirela Lv.1", "Bronze Sword Lv.2" }, Rows(scene.ui.panelCard.cardList));
+				Assert.Equal(new List<string> { "Mirela Lv.1", "Bronze Sword Lv.2" }, Rows(scene.ui.panelCard.cardList.transform));
 				Assert.Equal(string.Format(Text("MSG_GET_ITEM_ANIM"), "Aldric", 1), scene.ui.panelPopupGetItemAnim.labelItem.text);
 			}
 		}
@@ -332,14 +318,14 @@ namespace Game.Tests
 				scene.ui.panelCard.Refresh();
 				// Before a main card is chosen the click does nothing: the full list stays.
 				button.SendMessage("OnClick");
-				Assert.Equal(3, Rows(scene.ui.panelCard.cardList).Count);
+				Assert.Equal(3, Rows(scene.ui.panelCard.cardList.transform).Count);
 				GameObject.Find("card1").SendMessage("OnClick");
 				Assert.Equal("Aldric", scene.ui.panelIntensity.mainCard.labelName.text);
 				button.SendMessage("OnClick");
 				EngineLoop.RunFrame();
 
 				// Page 4 is past the last, so the one page there is shows.
-				Assert.Equal(new List<string> { "Aldric Lv.1" }, Rows(scene.ui.panelCard.cardList));
+				Assert.Equal(new List<string> { "Aldric Lv.1" }, Rows(scene.ui.panelCard.cardList.transform));
 				Assert.Equal(string.Format(Text("MSG_CARD_LIST_SELECT"), 2), scene.ui.panelCard.labelSelect.text);
 				Assert.Equal(string.Format(Text("MSG_CARD_LIST_PAGE"), 1, 1), scene.ui.panelCard.labelPage.text);
 				Assert.Same(scene.ui.panelIntensityGO, scene.ui.panelCard.preUIPanel);
@@ -358,7 +344,7 @@ namespace Game.Tests
 			{
 				Send(RPC_Player_Enum.RPC_Player_CB_PKList, p => Accounts(p, "Rival"));
 				EngineLoop.RunFrame();
-				Assert.Equal(new List<string> { "Rival (Lv.5)" }, Rows(scene.ui.panelPKList.playerList));
+				Assert.Equal(new List<string> { "Rival (Lv.5)" }, Rows(scene.ui.panelPKList.playerList.transform));
 				Send(RPC_Player_Enum.RPC_Player_CB_StackItemPKList, p => { p.Write((ushort)0); p.Write(3002u); });
 				Assert.Equal(Text("MSG_SEARCH_PLAYER_REPLY"), TakePopup(scene));
 
@@ -424,8 +410,8 @@ namespace Game.Tests
 				Assert.Equal(new[] { "Progress 2/3", Text("MSG_MISSION_LOCKED") }, new[] { story.missionProgress.text, story.missionCanDo.text });
 				Assert.Null(panel.GetMissionDetail(10201));
 				EngineLoop.RunFrame();
-				Assert.Equal(new List<string> { "Chapter 1: cleared", "Chapter 11: open" }, Rows(panel.chapterList));
-				Assert.Equal(new List<string> { "Bandit Chief: state 1" }, Rows(scene.ui.panelBreakFormation.challengeList));
+				Assert.Equal(new List<string> { "Chapter 1: cleared", "Chapter 11: open" }, Rows(panel.chapterList.transform));
+				Assert.Equal(new List<string> { "Bandit Chief: state 1" }, Rows(scene.ui.panelBreakFormation.challengeList.transform));
 
 				TestScene.Receive((ushort)RPC_QuestHis_Enum.RPC_QuestHis_UP_STATE, p => { p.Write(7000u + 11102); p.Write(TestScene.Mask(2)); p.Write((byte)3); });
 				Assert.Equal(Text("MSG_MISSION_COMPLETE"), story.missionState.text);
@@ -502,7 +488,7 @@ namespace Game.Tests
 				PanelChangeName panel = scene.ui.panelChangeName;
 				Send(RPC_Player_Enum.RPC_Player_CB_SelectCharacter, p => p.Write(new List<uint> { 1001, 1003 }));
 				EngineLoop.RunFrame();
-				Assert.Equal(new List<string> { "Aldric", "Mirela" }, Rows(panel.partnerList));
+				Assert.Equal(new List<string> { "Aldric", "Mirela" }, Rows(panel.partnerList.transform));
 				Assert.Equal(Text("MSG_CHANGE_NAME_SELECT"), panel.labelHint.text);
 
 				GameObject button = new GameObject("SelectThisChar");

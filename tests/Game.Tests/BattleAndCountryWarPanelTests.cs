@@ -5,6 +5,7 @@ using Dradenia.Network;
 using RPGNetwork.Pt;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.TestScene;
 using P = RPGNetwork.Pt.RPC_Player_Enum;
 
 namespace Game.Tests
@@ -15,27 +16,6 @@ namespace Game.Tests
 	/// </summary>
 	public class BattleAndCountryWarPanelTests
 	{
-		private static void Send(P id, Action<PacketBuff> write)
-		{
-			TestScene.Receive((ushort)id, write);
-		}
-
-		/// <summary>
-		/// The rows still under list: destroyed rows leave at the end of the frame.
-		/// </summary>
-		private static List<string> Rows(Transform list)
-		{
-			List<string> rows = new List<string>();
-			foreach (Transform child in list)
-			{
-				if (child.gameObject)
-				{
-					rows.Add(child.gameObject.GetComponent<UILabel>().text);
-				}
-			}
-			return rows;
-		}
-
 		private static string Popup(TestScene scene)
 		{
 			return scene.ui.panelPopUpBox.labelMessage.text;

@@ -6,6 +6,7 @@ using Dradenia.Network;
 using RPGNetwork.Pt;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.TestScene;
 
 namespace Game.Tests
 {
@@ -16,11 +17,6 @@ namespace Game.Tests
 	public class GuildPanelTests
 	{
 		private const uint OWN_NET_ID = 9100;
-
-		private static void Send(RPC_Player_Enum id, Action<PacketBuff> write)
-		{
-			TestScene.Receive((ushort)id, write);
-		}
 
 		/// <summary>
 		/// A guild with its id, name, level and member size groups.
@@ -87,19 +83,6 @@ namespace Game.Tests
 		private static void Result(RPC_Player_Enum id, byte result)
 		{
 			Send(id, p => p.Write(result));
-		}
-
-		private static List<string> Rows(Transform list)
-		{
-			List<string> rows = new List<string>();
-			foreach (Transform row in list)
-			{
-				if (row.gameObject)
-				{
-					rows.Add(row.gameObject.GetComponent<UILabel>().text);
-				}
-			}
-			return rows;
 		}
 
 		private static string Popup()

@@ -4,6 +4,7 @@ using Dradenia.Network;
 using RPGNetwork.Pt;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.TestScene;
 
 namespace Game.Tests
 {
@@ -13,27 +14,6 @@ namespace Game.Tests
 	/// </summary>
 	public class MailFriendShopAndTeamTests
 	{
-		private static void Send(RPC_Player_Enum id, Action<PacketBuff> write)
-		{
-			TestScene.Receive((ushort)id, write);
-		}
-
-		/// <summary>
-		/// The texts of a list's rows still present, in order.
-		/// </summary>
-		private static List<string> Rows(UIGrid grid)
-		{
-			List<string> rows = new List<string>();
-			foreach (Transform row in grid.transform)
-			{
-				if (row)
-				{
-					rows.Add(row.GetComponent<UILabel>().text);
-				}
-			}
-			return rows;
-		}
-
 		private static string Popup(TestScene scene)
 		{
 			return scene.ui.panelPopUpBox.labelMessage.text;
@@ -132,7 +112,7 @@ namespace Game.Tests
 			using (TestScene scene = new TestScene())
 			{
 				Send(RPC_Player_Enum.RPC_Player_CB_SynMailGrp, p => Mails(p, true, 1, 2));
-				Assert.Equal(new List<string> { "From s1: t1", "From s2: t2" }, Rows(scene.ui.panelMailList.gridMails));
+				Assert.Equal(new List<string> { "From s1: t1", "From s2: t2" }, Rows(scene.ui.panelMailList.gridMails.transform));
 
 				Click("mail2");
 				Assert.Equal("text 2", scene.ui.panelMailContent.labelContent.text);
@@ -141,7 +121,7 @@ namespace Game.Tests
 				Assert.True(scene.ui.panelMailContentGO.activeSelf);
 				Send(RPC_Player_Enum.RPC_Player_CB_DeleteMail, p => { p.Write(new List<uint> { 2 }); p.Write(true); });
 				Assert.False(scene.ui.panelMailContentGO.activeSelf);
-				Assert.Empty(Rows(scene.ui.panelMailList.gridMails));
+				Assert.Empty(Rows(scene.ui.panelMailList.gridMails.transform));
 				Assert.Empty(Main.gPlayer.sMailList);
 				Send(RPC_Player_Enum.RPC_Player_CB_DeleteMail, p => { p.Write(new List<uint> { 3 }); p.Write(false); });
 				Assert.Equal("The mail could not be deleted.", Popup(scene));
@@ -172,12 +152,12 @@ namespace Game.Tests
 			{
 				Send(RPC_Player_Enum.RPC_Player_CB_SynMailGrp, p => Mails(p, true, 1));
 				Send(RPC_Player_Enum.RPC_Player_CB_SynMailGrp, p => Mails(p, false, 2, 3));
-				Assert.Equal(new List<string> { "From s1: t1", "From s3: t3" }, Rows(scene.ui.panelMailList.gridMails));
+				Assert.Equal(new List<string> { "From s1: t1", "From s3: t3" }, Rows(scene.ui.panelMailList.gridMails.transform));
 				Assert.Equal(3, Main.gPlayer.sMailList.Count);
 
 				// An empty added group hands the panel no mail.
 				Send(RPC_Player_Enum.RPC_Player_CB_SynMailGrp, p => Mails(p, false));
-				Assert.Equal(2, Rows(scene.ui.panelMailList.gridMails).Count);
+				Assert.Equal(2, Rows(scene.ui.panelMailList.gridMails.transform).Count);
 			}
 		}
 
@@ -192,21 +172,21 @@ namespace Game.Tests
 					Friend(p, 10, "Ann", false);
 					Friend(p, 11, "Bob", true);
 				});
-				Assert.Equal(new List<string> { "Ann Lv.5 - Cannot fight yet", "Bob Lv.5 - Can fight" }, Rows(scene.ui.panelFriendList.gridFriends));
+				Assert.Equal(new List<string> { "Ann Lv.5 - Cannot fight yet", "Bob Lv.5 - Can fight" }, Rows(scene.ui.panelFriendList.gridFriends.transform));
 
 				Click("friend10");
 				PanelFriendDetail detail = scene.ui.panelFriendDetail;
 				Assert.Equal("Ann", detail.labelName.text);
 				CanFight(10, true);
 				Assert.Equal("Can fight", detail.labelCanFight.text);
-				Assert.Equal("Ann Lv.5 - Can fight", Rows(scene.ui.panelFriendList.gridFriends)[0]);
+				Assert.Equal("Ann Lv.5 - Can fight", Rows(scene.ui.panelFriendList.gridFriends.transform)[0]);
 				// Another friend's update changes only their row; a hidden detail panel is left alone.
 				CanFight(11, false);
 				Assert.Equal("Ann", detail.labelName.text);
 				scene.ui.panelFriendDetailGO.SetActive(false);
 				CanFight(10, false);
 				Assert.Equal("Can fight", detail.labelCanFight.text);
-				Assert.Equal("Ann Lv.5 - Cannot fight yet", Rows(scene.ui.panelFriendList.gridFriends)[0]);
+				Assert.Equal("Ann Lv.5 - Cannot fight yet", Rows(scene.ui.panelFriendList.gridFriends.transform)[0]);
 
 				Send(RPC_Player_Enum.RPC_Player_CB_SearchOnlinePlayerByLevelRange, p =>
 				{
@@ -217,14 +197,14 @@ namespace Game.Tests
 					p.Write("Cid");
 					p.Write((ushort)9);
 				});
-				Assert.Equal(new List<string> { "Cid Lv.9" }, Rows(scene.ui.panelFriendList.gridSearchPlayers));
+				Assert.Equal(new List<string> { "Cid Lv.9" }, Rows(scene.ui.panelFriendList.gridSearchPlayers.transform));
 				Send(RPC_Player_Enum.RPC_Player_CB_SearchOnlinePlayerByLevelRange, p => p.Write((ushort)0));
 				Assert.Equal("No players found.", Popup(scene));
 
 				Send(RPC_Player_Enum.RPC_Player_CB_DeleteFriend, p => { p.Write(true); p.Write(11u); });
 				Assert.Equal("The friend was removed.", Popup(scene));
 				Assert.Equal(new List<uint> { 10 }, new List<uint>(Main.gPlayer.sFriendMap.Keys));
-				Assert.Single(Rows(scene.ui.panelFriendList.gridFriends));
+				Assert.Single(Rows(scene.ui.panelFriendList.gridFriends.transform));
 			}
 		}
 
@@ -257,10 +237,10 @@ namespace Game.Tests
 			{
 				Main.gPlayer.sChargeShopMap.Add(90, new RTPChargeShop());
 				ChargeShopList(1, 2);
-				Assert.Equal(new List<string> { "box1: 50 gems", "box2: 50 gems" }, Rows(scene.ui.panelMarket.gridProducts));
+				Assert.Equal(new List<string> { "box1: 50 gems", "box2: 50 gems" }, Rows(scene.ui.panelMarket.gridProducts.transform));
 				Assert.Equal(new List<uint> { 90, 1, 2 }, new List<uint>(Main.gPlayer.sChargeShopMap.Keys));
 				ChargeShopList(2);
-				Assert.Equal(new List<string> { "box2: 50 gems" }, Rows(scene.ui.panelMarket.gridProducts));
+				Assert.Equal(new List<string> { "box2: 50 gems" }, Rows(scene.ui.panelMarket.gridProducts.transform));
 				Assert.Equal(new List<uint> { 2 }, new List<uint>(Main.gPlayer.sChargeShopMap.Keys));
 
 				Buy(RPC_Player_Enum.RPC_Player_CB_BuyItemsInChangeShop, 0, 2, 7, 0);
@@ -311,7 +291,7 @@ namespace Game.Tests
 					p.Write(new List<uint> { 60 });
 					p.Write(new List<uint> { 2 });
 				});
-				Assert.Equal(new List<string> { "Potion: 30 copper, 2 left, cooldown 60" }, Rows(scene.ui.panelCopperShop.gridProducts));
+				Assert.Equal(new List<string> { "Potion: 30 copper, 2 left, cooldown 60" }, Rows(scene.ui.panelCopperShop.gridProducts.transform));
 
 				Buy(RPC_Player_Enum.RPC_Player_CB_BuyItemsInCopperShop, 0, 5, 2, 3002);
 				Assert.Equal("Bought: Potion", scene.ui.panelMessage.labelMessage.text);
@@ -369,10 +349,10 @@ namespace Game.Tests
 						p.Write(1000u + team); p.Write(0u); p.Write(0u); p.Write(0u); p.Write(0u);
 					}
 				});
-				Assert.Equal(new List<string> { "Team 1: formation 11", "Team 2: formation 12" }, Rows(scene.ui.panelMainPartner.gridTeams));
+				Assert.Equal(new List<string> { "Team 1: formation 11", "Team 2: formation 12" }, Rows(scene.ui.panelMainPartner.gridTeams.transform));
 
 				Click("team2");
-				Assert.Equal("Slot 1: partner 1002", Rows(scene.ui.panelFormation.gridSlots)[0]);
+				Assert.Equal("Slot 1: partner 1002", Rows(scene.ui.panelFormation.gridSlots.transform)[0]);
 				Result(RPC_Player_Enum.RPC_Player_CB_ChangeTeamAsMainTeam, 2);
 				Assert.Equal("The team could not be made your main team (error 2).", Popup(scene));
 				Result(RPC_Player_Enum.RPC_Player_CB_ChangeTeamAsMainTeam, 0);

@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using Dradenia.Network;
+using RPGNetwork.Pt;
 using UnityEngine;
 using Xunit;
 
@@ -50,6 +52,28 @@ namespace Game.Tests
 			write(packetBuff);
 			packetBuff.WritePackSize();
 			Main.Dispatch(PacketBuff.FromBytes(packetBuff.ToArray()));
+		}
+
+		public static void Send(RPC_Player_Enum rpcID, Action<PacketBuff> write)
+		{
+			Receive((ushort)rpcID, write);
+		}
+
+		/// <summary>
+		/// The texts of the rows still under list, in order: destroyed rows leave at the end of the
+		/// frame.
+		/// </summary>
+		public static List<string> Rows(Transform list)
+		{
+			List<string> rows = new List<string>();
+			foreach (Transform row in list)
+			{
+				if (row)
+				{
+					rows.Add(row.GetComponent<UILabel>().text);
+				}
+			}
+			return rows;
 		}
 
 		/// <summary>
