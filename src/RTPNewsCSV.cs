@@ -1,5 +1,5 @@
 /// <summary>
-/// The type is named RTPNewsCSV; search for that rather than the file name.
+/// A news entry: its title, content and picture, and three button type bytes.
 /// </summary>
 public class RTPNewsCSV
 {
