@@ -16,11 +16,6 @@ namespace Game.Tests
 	/// </summary>
 	public class BattleAndCountryWarPanelTests
 	{
-		private static string Popup(TestScene scene)
-		{
-			return scene.ui.panelPopUpBox.labelMessage.text;
-		}
-
 		/// <summary>
 		/// One unit per partner, at positions 1, 2, ... with ARMS 100/120.
 		/// </summary>
@@ -222,7 +217,7 @@ namespace Game.Tests
 				Assert.Equal(new List<string> { "Boss 1 level 5: HP 0/100" }, Rows(scene.ui.panelBossList.completedList));
 
 				EnemyList(false, new uint[] { 3, 7, 0, 100 });
-				Assert.Equal("A strong enemy has appeared: 1, level 5!", Popup(scene));
+				Assert.Equal("A strong enemy has appeared: 1, level 5!", Popup());
 				PanelBossDetail detail = scene.ui.panelBossDetail;
 				Assert.Equal("3", detail.labelUID.text);
 				Assert.Equal("Boss 1 level 5: HP 100/100", detail.labelEnemy.text);
@@ -245,10 +240,10 @@ namespace Game.Tests
 
 				// Reply 3 leaves the detail open, reply 1 closes it.
 				Send(P.RPC_Player_CB_DoAttackRandomEnemy, p => { p.Write(3u); p.Write((byte)3); });
-				Assert.Equal("The attack could not be made (error 3).", Popup(scene));
+				Assert.Equal("The attack could not be made (error 3).", Popup());
 				Assert.True(scene.ui.panelBossDetailGO.activeSelf);
 				Send(P.RPC_Player_CB_DoAttackRandomEnemy, p => { p.Write(3u); p.Write((byte)1); });
-				Assert.Equal("This enemy has already been defeated.", Popup(scene));
+				Assert.Equal("This enemy has already been defeated.", Popup());
 				Assert.False(scene.ui.panelBossDetailGO.activeSelf);
 
 				Send(P.RPC_Player_CB_GetHelper, p => { p.Write(new List<uint> { 11 }); p.Write(new List<string> { "Ann" }); p.Write(new List<uint> { 1003 }); p.Write(101u); });
@@ -281,9 +276,9 @@ namespace Game.Tests
 				// Only a partial list with the player's own untouched, full-health boss pops up.
 				EnemyList(true, new uint[] { 3, 7, 0, 100 });
 				EnemyList(false, new uint[] { 3, 7, 0, 99 }, new uint[] { 4, 8, 0, 100 }, new uint[] { 5, 7, 1, 100 });
-				Assert.Equal("", Popup(scene));
+				Assert.Equal("", Popup());
 				EnemyList(false, new uint[] { 6, 7, 0, 100 });
-				Assert.Equal("A strong enemy has appeared: 1, level 5!", Popup(scene));
+				Assert.Equal("A strong enemy has appeared: 1, level 5!", Popup());
 			}
 		}
 
@@ -330,19 +325,19 @@ namespace Game.Tests
 				Assert.Equal("A dungeon battle is under way.", dungeon.labelFreeze.text);
 				Send(P.RPC_Player_CB_DoChainBattle, p => p.Write((byte)2));
 				Assert.Equal("", dungeon.labelFreeze.text);
-				Assert.Equal("The dungeon battle could not be started (error 2).", Popup(scene));
+				Assert.Equal("The dungeon battle could not be started (error 2).", Popup());
 
 				Send(P.RPC_Player_CB_ResetChainBattle, p => p.Write((byte)0));
-				Assert.Equal("The dungeon has been reset.", Popup(scene));
+				Assert.Equal("The dungeon has been reset.", Popup());
 				Send(P.RPC_Player_CB_ChainBattleRecover, p => p.Write((byte)9));
-				Assert.Equal("Your team has recovered.", Popup(scene));
+				Assert.Equal("Your team has recovered.", Popup());
 				Send(P.RPC_Player_CB_ChainBattleAddAttrib, p => p.Write((byte)1));
-				Assert.Equal("The points could not be allocated.", Popup(scene));
+				Assert.Equal("The points could not be allocated.", Popup());
 				Assert.True(scene.ui.panelDungeonPointAllocation.gameObject.activeSelf);
 				Send(P.RPC_Player_CB_ChainBattleAddAttrib, p => p.Write((byte)0));
 				Assert.False(scene.ui.panelDungeonPointAllocation.gameObject.activeSelf);
 				Send(P.RPC_Player_CB_ChainBattleSummary, p => { p.Write(100u); p.Write(120u); });
-				Assert.Equal("Dungeon complete! Score 120 (best 100)", Popup(scene));
+				Assert.Equal("Dungeon complete! Score 120 (best 100)", Popup());
 
 				Send(P.RPC_Player_CB_SynChainBattleGrp, p => p.Write((ushort)0));
 				Assert.Equal("", dungeon.labelProgress.text);
@@ -394,17 +389,17 @@ namespace Game.Tests
 				Assert.Equal("Enemy 4001 level 9: HP 300/400", war.labelRandomEnemy.text);
 
 				Send(P.RPC_Player_CB_JoinCountryWarBattle, p => { p.Write((byte)2); p.Write((ushort)0); p.Write(0u); });
-				Assert.Equal("You could not join the battle (error 2).", Popup(scene));
+				Assert.Equal("You could not join the battle (error 2).", Popup());
 				Send(P.RPC_Player_CB_JoinCountryWarBattle, p => { p.Write((byte)0); Reserve(p, 2, 450); p.Write(80u); });
 				Assert.Equal("Reserve 450 (level 3, next level at 800), supply 10/20", war.labelReserve.text);
 				Send(P.RPC_Player_CB_AddCountryWarSupply, p => { p.Write((byte)0); p.Write(5u); Reserve(p, 2, 450); });
-				Assert.Equal("5 supply added.", Popup(scene));
+				Assert.Equal("5 supply added.", Popup());
 
 				// A failed continue battle hides the all-battle page.
 				Send(P.RPC_Player_CB_CountrywarContBattle, p => p.Write((byte)0));
-				Assert.Equal("The battle goes on.", Popup(scene));
+				Assert.Equal("The battle goes on.", Popup());
 				Send(P.RPC_Player_CB_CountrywarContBattle, p => p.Write((byte)3));
-				Assert.Equal("You could not join the battle (error 3).", Popup(scene));
+				Assert.Equal("You could not join the battle (error 3).", Popup());
 				Assert.False(scene.ui.panellAllBattleGO.activeSelf);
 
 				Battle(P.RPC_Player_CB_JoinCountryWarBattleResult, 2, "Keep");
@@ -413,7 +408,7 @@ namespace Game.Tests
 				Send(P.RPC_Player_CB_SynCountryWarStatus, p => { p.Write(true); p.Write(1700000000u); });
 				Assert.StartsWith("War until ", war.labelPeriod.text);
 				Send(P.RPC_Player_CB_CountryWarBattleSummarize, p => { p.Write((byte)0); p.Write(90u); });
-				Assert.Equal("Battle summary: guild score 90", Popup(scene));
+				Assert.Equal("Battle summary: guild score 90", Popup());
 
 				Send(P.RPC_Player_CB_GetCountryWarRankingList, p =>
 				{

@@ -85,11 +85,6 @@ namespace Game.Tests
 			Send(id, p => p.Write(result));
 		}
 
-		private static string Popup()
-		{
-			return Main.gUIManager.panelPopUpBox.labelMessage.text;
-		}
-
 		private static string Text(string key)
 		{
 			return Main.gGlobal.gCSVManager.m_stringTableData.Get(key);

@@ -14,11 +14,6 @@ namespace Game.Tests
 	/// </summary>
 	public class MailFriendShopAndTeamTests
 	{
-		private static string Popup(TestScene scene)
-		{
-			return scene.ui.panelPopUpBox.labelMessage.text;
-		}
-
 		private static void Click(string name)
 		{
 			GameObject.Find(name).SendMessage("OnClick");
@@ -124,13 +119,13 @@ namespace Game.Tests
 				Assert.Empty(Rows(scene.ui.panelMailList.gridMails.transform));
 				Assert.Empty(Main.gPlayer.sMailList);
 				Send(RPC_Player_Enum.RPC_Player_CB_DeleteMail, p => { p.Write(new List<uint> { 3 }); p.Write(false); });
-				Assert.Equal("The mail could not be deleted.", Popup(scene));
+				Assert.Equal("The mail could not be deleted.", Popup());
 
 				Send(RPC_Player_Enum.RPC_Player_CB_MailSent, p => p.Write((ushort)2));
-				Assert.Equal("The mail could not be sent.", Popup(scene));
+				Assert.Equal("The mail could not be sent.", Popup());
 				Assert.True(scene.ui.panelNewMailGO.activeSelf);
 				Send(RPC_Player_Enum.RPC_Player_CB_MailSent, p => p.Write((ushort)3));
-				Assert.Equal("Mail sent.", Popup(scene));
+				Assert.Equal("Mail sent.", Popup());
 				Assert.False(scene.ui.panelNewMailGO.activeSelf);
 
 				Send(RPC_Player_Enum.RPC_Player_CB_GetMailAttachment, p =>
@@ -199,10 +194,10 @@ namespace Game.Tests
 				});
 				Assert.Equal(new List<string> { "Cid Lv.9" }, Rows(scene.ui.panelFriendList.gridSearchPlayers.transform));
 				Send(RPC_Player_Enum.RPC_Player_CB_SearchOnlinePlayerByLevelRange, p => p.Write((ushort)0));
-				Assert.Equal("No players found.", Popup(scene));
+				Assert.Equal("No players found.", Popup());
 
 				Send(RPC_Player_Enum.RPC_Player_CB_DeleteFriend, p => { p.Write(true); p.Write(11u); });
-				Assert.Equal("The friend was removed.", Popup(scene));
+				Assert.Equal("The friend was removed.", Popup());
 				Assert.Equal(new List<uint> { 10 }, new List<uint>(Main.gPlayer.sFriendMap.Keys));
 				Assert.Single(Rows(scene.ui.panelFriendList.gridFriends.transform));
 			}
@@ -220,13 +215,13 @@ namespace Game.Tests
 					if (code < request.Length)
 					{
 						Result(RPC_Player_Enum.RPC_Player_CB_SendFriendRequest, code);
-						Assert.Equal(request[code], Popup(scene));
+						Assert.Equal(request[code], Popup());
 					}
 					Result(RPC_Player_Enum.RPC_Player_CB_AcceptFriendRequest, code);
-					Assert.Equal(accept[code], Popup(scene));
+					Assert.Equal(accept[code], Popup());
 				}
 				Send(RPC_Player_Enum.RPC_Player_CB_DeleteFriend, p => { p.Write(true); p.Write(0u); });
-				Assert.Equal("The friend could not be removed.", Popup(scene));
+				Assert.Equal("The friend could not be removed.", Popup());
 			}
 		}
 
@@ -256,7 +251,7 @@ namespace Game.Tests
 			{
 				ChargeShopList(1);
 				Click("chargeShop1");
-				Assert.Equal("The purchase was not completed.", Popup(scene));
+				Assert.Equal("The purchase was not completed.", Popup());
 
 				// The unpaid click sent nothing, so the paid one is the first packet the server reads.
 				AppStoreBilling.PayNext("receipt-1", "USD");
@@ -305,7 +300,7 @@ namespace Game.Tests
 				potions.ReloadData();
 				Main.gPlayer.sStackItemMap.Add(2, potions);
 				Result(RPC_Player_Enum.RPC_Player_CB_SellItemsInCopperShop, 0);
-				Assert.Equal("Sold.", Popup(scene));
+				Assert.Equal("Sold.", Popup());
 				Assert.Equal("300", scene.ui.panelCopperShop.labelCopperCoin.text);
 				Assert.Equal("4", scene.ui.panelCopperShop.labelStamp.text);
 			}
@@ -317,11 +312,11 @@ namespace Game.Tests
 			using (TestScene scene = new TestScene())
 			{
 				Buy(RPC_Player_Enum.RPC_Player_CB_BuyItemsInChangeShop, 3, 1, 7, 0);
-				Assert.Equal("The purchase failed (error 3).", Popup(scene));
+				Assert.Equal("The purchase failed (error 3).", Popup());
 				Buy(RPC_Player_Enum.RPC_Player_CB_BuyItemsInCopperShop, 2, 1, 7, 0);
-				Assert.Equal("The copper shop purchase failed (error 2).", Popup(scene));
+				Assert.Equal("The copper shop purchase failed (error 2).", Popup());
 				Result(RPC_Player_Enum.RPC_Player_CB_SellItemsInCopperShop, 4);
-				Assert.Equal("The sale failed (error 4).", Popup(scene));
+				Assert.Equal("The sale failed (error 4).", Popup());
 			}
 		}
 
@@ -354,13 +349,13 @@ namespace Game.Tests
 				Click("team2");
 				Assert.Equal("Slot 1: partner 1002", Rows(scene.ui.panelFormation.gridSlots.transform)[0]);
 				Result(RPC_Player_Enum.RPC_Player_CB_ChangeTeamAsMainTeam, 2);
-				Assert.Equal("The team could not be made your main team (error 2).", Popup(scene));
+				Assert.Equal("The team could not be made your main team (error 2).", Popup());
 				Result(RPC_Player_Enum.RPC_Player_CB_ChangeTeamAsMainTeam, 0);
 				Assert.Equal("Team 2 is your main team.", scene.ui.panelFormation.labelMainTeam.text);
-				Assert.Equal("The team is now your main team.", Popup(scene));
+				Assert.Equal("The team is now your main team.", Popup());
 
 				Result(RPC_Player_Enum.RPC_Player_CB_SetEnableDefendTeam, 1);
-				Assert.Equal("The defence team could not be set.", Popup(scene));
+				Assert.Equal("The defence team could not be set.", Popup());
 				TestScene.Receive((ushort)RPC_RTPAccount_Enum.RPC_RTPAccount_UP_STATE, p =>
 				{
 					p.Write(600u);

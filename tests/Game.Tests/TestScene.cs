@@ -59,6 +59,11 @@ namespace Game.Tests
 			Receive((ushort)rpcID, write);
 		}
 
+		public static string Popup()
+		{
+			return Main.gUIManager.panelPopUpBox.labelMessage.text;
+		}
+
 		/// <summary>
 		/// The texts of the rows still under list, in order: destroyed rows leave at the end of the
 		/// frame.
